@@ -1,0 +1,41 @@
+using Avalonia.Controls;
+using System.Drawing;
+using System.Linq;
+using System.Threading.Tasks;
+using Base;
+
+namespace Bulk_Edit_Calendar_Events_WPF
+{
+	public static class ExtensionMethods
+	{
+		public static Task<BECEDialogResult> ShowDialog(this Window window)
+		{
+			// Always uses the DialogManager's Parent as owner, so CommonBase.DialogManager must be
+			// a DialogManager.
+			return window.ShowDialog<BECEDialogResult>((Base.CommonBase.DialogManager as DialogManager).Parent);
+		}
+
+		public static Avalonia.Media.Color Convert(this Color color)
+		{
+			return Avalonia.Media.Color.FromArgb(color.A, color.R, color.G, color.B);
+		}
+
+		/// <summary>
+		/// Returns a named KnownColor when one has exactly the same ARGB, so Red stays "Red".
+		/// Otherwise it returns an unnamed colour. When several known colours share a value, the
+		/// first in enum order wins.
+		/// </summary>
+		public static Color Convert(this Avalonia.Media.Color color)
+		{
+			var curColor = Color.FromArgb(color.A, color.R, color.G, color.B);
+			// The lookup is rebuilt on every call.
+			var allColors = System.Enum.GetValues(typeof(KnownColor))
+				 .Cast<KnownColor>()
+				 .Select(Color.FromKnownColor)
+				 .ToLookup(c => c.ToArgb());
+			var knownColors = allColors[curColor.ToArgb()];
+			if (knownColors.Any()) return knownColors.First();
+			else return curColor;
+		}
+	}
+}

@@ -1,0 +1,30 @@
+using Avalonia;
+using Avalonia.Controls;
+using Avalonia.Media.Imaging;
+using Base;
+
+namespace Bulk_Edit_Calendar_Events_WPF
+{
+    public class Screenshot : IScreenshot
+    {
+        public RenderTargetBitmap Bitmap { get; set; }
+
+        public static Screenshot TakeScreenshot(Window window)
+        {
+            // Width and Height are truncated to whole pixels at the window's logical size, so
+            // 800.7 becomes 800.
+            var rtb = new RenderTargetBitmap(new PixelSize((int)window.Width, (int)window.Height));
+            rtb.Render(window);
+
+            return new Screenshot()
+            {
+                Bitmap = rtb
+            };
+        }
+
+        public void Save(string saveLocation)
+        {
+            Bitmap.Save(saveLocation);
+        }
+    }
+}
