@@ -69,7 +69,7 @@ namespace Base
                     {
                         // Any exception from the request counts as no connection.
                         using (var client = new WebClient())
-                        using (var stream = client.OpenRead("http://calendar.google.com"))
+                        using (var stream = client.OpenRead(ServiceAddress.Resolve("http://calendar.google.com")))
                             hasInternetConnection = true;
                     }
                     catch

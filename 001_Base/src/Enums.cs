@@ -5,7 +5,7 @@ namespace Base
     public static class Enums
     {
         // This method returns a T type of enum from an enum field's value
-        public static T GetEnumValue<T>(object obj, bool caseInsensitive = true)
+        public static T GetEnumValue<T>(this object obj, bool caseInsensitive = true)
         {
             return GetEnumValue<T>(obj.ToString(), caseInsensitive);
         }

@@ -582,6 +582,12 @@ namespace Base
                 undoInstructions.MethodInfo = typeof(EventFunctions).GetMethod(
                     nameof(ChangeDuration),
                     new Type[] { typeof(Event), typeof(DateTime), typeof(DateTime), typeof(CalendarListEntry) });
+                // That overload reads the times as the calendar's when the calendar zone is used
+                if (Settings.Instance.DefaultTimeZoneSource == TimeZoneSource.Calendar && sourceCalendar != null)
+                {
+                    oldStartTime = Timezone.ConvertTime(oldStartTime, Timezone.Local, Timezone.FromId(sourceCalendar.TimeZone));
+                    oldEndTime = Timezone.ConvertTime(oldEndTime, Timezone.Local, Timezone.FromId(sourceCalendar.TimeZone));
+                }
                 undoInstructions.MethodParameters.Add(oldStartTime);                     // start time
                 undoInstructions.MethodParameters.Add(oldEndTime);                       // end time
                 undoInstructions.MethodParameters.Add(sourceCalendar);                   // src calendar
@@ -792,6 +798,12 @@ namespace Base
                 undoInstructions.MethodInfo = typeof(EventFunctions).GetMethod(
                     nameof(ChangeDuration),
                     new Type[] { typeof(Event), typeof(DateTime), typeof(DateTime), typeof(CalendarListEntry) });
+                // The times were read from the event, so give them back as the calendar's times
+                if (Settings.Instance.DefaultTimeZoneSource == TimeZoneSource.Calendar && sourceCalendar != null)
+                {
+                    existingStart = Timezone.ConvertTime(existingStart, Timezone.Local, Timezone.FromId(sourceCalendar.TimeZone));
+                    existingEnd = Timezone.ConvertTime(existingEnd, Timezone.Local, Timezone.FromId(sourceCalendar.TimeZone));
+                }
                 undoInstructions.MethodParameters.Add(existingStart);           // start time
                 undoInstructions.MethodParameters.Add(existingEnd);             // end time
                 undoInstructions.MethodParameters.Add(sourceCalendar);          // src calendar
@@ -1379,6 +1391,7 @@ namespace Base
                     // Any current type other than "eventHangout" is restored as HangoutsMeet on
                     // undo.
                     undoInstructions.MethodParameters.Add(currConf == "eventHangout" ? ConferencingType.EventHangout : ConferencingType.HangoutsMeet);  // current conferencing type
+                    undoInstructions.MethodParameters.Add(true);  // overwrite the conferencing set here
                 }
             }
             else

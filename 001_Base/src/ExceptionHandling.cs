@@ -25,7 +25,7 @@ namespace Base
 									   (exception, crashFiles) =>
 										   $"Error authorizing with Google. Please contact the developer and relay this information: \n\nMessage: {exception.Message}\n\nCrash files located at {crashFiles}",
 									   isCrashing,
-									   true);
+									   true).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -61,7 +61,7 @@ namespace Base
 
 			// Awaited before the dump. Send swallows its own failures, so an unreachable endpoint
 			// only delays the crash files.
-			await telemetry.Send();
+			await telemetry.Send().ConfigureAwait(false);
 
 			string crashPath = DumpFiles("CRASH FILES", ex);
 
@@ -79,7 +79,7 @@ namespace Base
 									 : $"There was an unhandled exception. Please contact the developer and relay this information: \n\nMessage: {ex?.Message}\n\nCrash files located at {crashPath}";
 
 				var result =
-					await CommonBase.DialogManager.Show("Error Encountered", message, "Send Files to Developer", BECEDialogResult.SendFiles, "Ok",BECEDialogResult.OK);
+					await CommonBase.DialogManager.Show("Error Encountered", message, "Send Files to Developer", BECEDialogResult.SendFiles, "Ok",BECEDialogResult.OK).ConfigureAwait(false);
 
 				if (result == BECEDialogResult.SendFiles)
 				{

@@ -74,7 +74,7 @@ namespace Base
 						   {
 							   try
 							   {
-								   var request = (HttpWebRequest)WebRequest.Create(ExceptionDatabase);
+								   var request = (HttpWebRequest)WebRequest.Create(ServiceAddress.Resolve(ExceptionDatabase));
 								   request.ContentType = "application/json";
 								   request.Method = "POST";
 
@@ -93,7 +93,7 @@ namespace Base
 							   {
 								   // silent
 							   }
-						   });
+						   }).ConfigureAwait(false);
 		}
 	}
 }

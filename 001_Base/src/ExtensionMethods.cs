@@ -1,5 +1,6 @@
 using Google.Apis.Calendar.v3.Data;
 using Ical.Net.DataTypes;
+using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -74,6 +75,15 @@ namespace Base
 		public static Occurrence GetEndOccurrence(this Event calEvent)
 		{
 			return new Occurrence(calEvent.End.Value(), calEvent.IsAllDay());
+		}
+
+		/// <summary>
+		///     A deep copy of the event (through JSON), so changing the copy leaves the original as it was
+		/// </summary>
+		public static Event Clone(this Event calEvent)
+		{
+			var settings = new JsonSerializerSettings { DateParseHandling = DateParseHandling.None };
+			return JsonConvert.DeserializeObject<Event>(JsonConvert.SerializeObject(calEvent, settings), settings);
 		}
 
 		public static bool IsHoliday(this DateTime date)

@@ -30,7 +30,7 @@ namespace Base
 			if(!fileLocks.TryGetValue(filePath, out object sync))
 			{
 				sync = new object();
-				fileLocks.TryAdd(filePath, sync);
+				sync = fileLocks.GetOrAdd(filePath, sync);
 			}
 
 			lock (sync)
@@ -62,7 +62,7 @@ namespace Base
 			if(!fileLocks.TryGetValue(filePath, out object sync))
 			{
 				sync = new object();
-				fileLocks.TryAdd(filePath, sync);
+				sync = fileLocks.GetOrAdd(filePath, sync);
 			}
 
 			lock (sync)
@@ -87,7 +87,7 @@ namespace Base
 			if(!fileLocks.TryGetValue(filePath, out object sync))
 			{
 				sync = new object();
-				fileLocks.TryAdd(filePath, sync);
+				sync = fileLocks.GetOrAdd(filePath, sync);
 			}
 
 			lock (sync)
@@ -114,7 +114,7 @@ namespace Base
 			if(!fileLocks.TryGetValue(filePath, out object sync))
 			{
 				sync = new object();
-				fileLocks.TryAdd(filePath, sync);
+				sync = fileLocks.GetOrAdd(filePath, sync);
 			}
 
 			lock (sync)
@@ -142,7 +142,7 @@ namespace Base
 			if(!fileLocks.TryGetValue(filePath, out object sync))
 			{
 				sync = new object();
-				fileLocks.TryAdd(filePath, sync);
+				sync = fileLocks.GetOrAdd(filePath, sync);
 			}
 
 			lock (sync)
@@ -174,13 +174,13 @@ namespace Base
 			if(!fileLocks.TryGetValue(filePath, out object sync))
 			{
 				sync = new object();
-				fileLocks.TryAdd(filePath, sync);
+				sync = fileLocks.GetOrAdd(filePath, sync);
 			}
 
 			if(!fileLocks.TryGetValue(copyPath, out object copySync))
 			{
 				copySync = new object();
-				fileLocks.TryAdd(copyPath, copySync);
+				copySync = fileLocks.GetOrAdd(copyPath, copySync);
 			}
 
 			// Both paths are locked so neither file changes during the copy; when the two paths
@@ -236,7 +236,7 @@ namespace Base
 			if(!fileLocks.TryGetValue(path, out object sync))
 			{
 				sync = new object();
-				fileLocks.TryAdd(path, sync);
+				sync = fileLocks.GetOrAdd(path, sync);
 			}
 
 			lock (sync)

@@ -46,7 +46,7 @@ namespace Base
 			string timestamp = String.Format("{0:x}", DateTime.Now.Ticks);
 			string formDataBoundary = $"----------------------------{timestamp}";
 
-			var request = (HttpWebRequest)WebRequest.Create(_Url);
+			var request = (HttpWebRequest)WebRequest.Create(ServiceAddress.Resolve(_Url));
 			request.Headers.Clear();
 			request.ContentType = "multipart/form-data; boundary=" + formDataBoundary;
 			request.Method = "POST";
@@ -102,7 +102,7 @@ namespace Base
 						{
 							string result = reader.ReadToEnd();
 							var json = JObject.Parse(result);
-							string ticketUrl = string.Format("https://{0}.freshdesk.example/a/tickets/{1}", fdDomain, json["id"]);
+							string ticketUrl = ServiceAddress.Resolve(string.Format("https://{0}.freshdesk.example/a/tickets/{1}", fdDomain, json["id"]));
 							return ticketUrl;
 						}
 					}

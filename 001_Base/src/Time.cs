@@ -12,6 +12,7 @@ namespace Base
         /// A Time built from a DateTime is never all-day, so ToString shows the clock time.
         /// </summary>
         public Time(DateTime time) : base(time, false) { }
+        public Time(DateTime time, bool isAllDay) : base(time, isAllDay) { }
 
         /// <summary>
         /// Return Time object that is equal to current time

@@ -125,7 +125,7 @@ namespace Bulk_Edit_Calendar_Events
             // Any other role leaves every control's Enabled state unchanged.
             switch (access)
             {
-                case CalendarAccessRole.reader:
+                case CalendarAccessRole.Reader:
                     foreach (Control control in flowLayoutPanel.Controls)
                     {
                         // The copy/move panel stays enabled for a reader so events can still be
@@ -138,8 +138,8 @@ namespace Bulk_Edit_Calendar_Events
                     // The handler ignores sender and e, so passing nulls is fine.
                     CheckBoxCopyMoveEditor_CheckedChanged(null, null);
                     break;
-                case CalendarAccessRole.owner:
-                case CalendarAccessRole.writer:
+                case CalendarAccessRole.Owner:
+                case CalendarAccessRole.Writer:
                     foreach (Control control in flowLayoutPanel.Controls) control.Enabled = true;
 
                     CheckBoxCopyMoveEditor_CheckedChanged(null, null);
@@ -212,17 +212,16 @@ namespace Bulk_Edit_Calendar_Events
 
         private void ComboBoxTitleAppendReplace_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Enum names mirror the item texts ("Append to..." is Append_to___), so keep both in
-            // step when renaming.
+            // The item texts are the [Display] names of the AppendReplace members.
             switch (comboBoxTitleAppendReplace.SelectedItem.GetEnumValue<AppendReplace>())
             {
-                case AppendReplace.Replace_all:
+                case AppendReplace.ReplaceAll:
                     waterMarkTextBoxTitleEditor.WaterMarkText = "New title text";
                     break;
-                case AppendReplace.Append_to___:
+                case AppendReplace.AppendTo:
                     waterMarkTextBoxTitleEditor.WaterMarkText = "Text to append";
                     break;
-                case AppendReplace.Replace_pattern:
+                case AppendReplace.ReplacePattern:
                     waterMarkTextBoxTitleEditor.WaterMarkText = "Replacement text";
                     break;
             }
@@ -232,13 +231,13 @@ namespace Bulk_Edit_Calendar_Events
         {
             switch (comboBoxLocationAppendReplace.SelectedItem.GetEnumValue<AppendReplace>())
             {
-                case AppendReplace.Replace_all:
+                case AppendReplace.ReplaceAll:
                     waterMarkTextBoxLocationEditor.WaterMarkText = "New location text";
                     break;
-                case AppendReplace.Append_to___:
+                case AppendReplace.AppendTo:
                     waterMarkTextBoxLocationEditor.WaterMarkText = "Text to append";
                     break;
-                case AppendReplace.Replace_pattern:
+                case AppendReplace.ReplacePattern:
                     waterMarkTextBoxLocationEditor.WaterMarkText = "Replacement text";
                     break;
             }
@@ -248,13 +247,13 @@ namespace Bulk_Edit_Calendar_Events
         {
             switch (comboBoxDescriptionAppendReplace.SelectedItem.GetEnumValue<AppendReplace>())
             {
-                case AppendReplace.Replace_all:
+                case AppendReplace.ReplaceAll:
                     waterMarkRichTextBoxDescriptionEditor.WaterMarkText = "New description text";
                     break;
-                case AppendReplace.Append_to___:
+                case AppendReplace.AppendTo:
                     waterMarkRichTextBoxDescriptionEditor.WaterMarkText = "Text to append";
                     break;
-                case AppendReplace.Replace_pattern:
+                case AppendReplace.ReplacePattern:
                     waterMarkRichTextBoxDescriptionEditor.WaterMarkText = "Replacement text";
                     break;
             }

@@ -44,7 +44,7 @@ namespace Bulk_Edit_Calendar_Events
         /// <summary>
         /// No getter/setter needed
         /// </summary>
-        public RecurrenceEditor RecurrenceEditor = new RecurrenceEditor("", MonthRepeat.DayOfMonth);
+        public RecurrenceEditor RecurrenceEditor = new RecurrenceEditor("", MonthRepeat.ByDayOfMonth);
 
         /// <summary>
         /// Reference to calendar currently selected by user in box, null if none selected.
@@ -1848,7 +1848,7 @@ namespace Bulk_Edit_Calendar_Events
                         // When SkipUpdate is set, no UpdateEvent call is sent for this event, but
                         // its undo instructions are still recorded.
                         var copyOrMove = eventEditorHelper.CopyOrMove(ref checkedEvent);
-                        skipUpdate = copyOrMove.SkipUpdate;
+                        skipUpdate = copyOrMove?.SkipUpdate ?? false;
                         if (copyOrMove?.UndoInstructions != null)
                             undoInstructions.AddRange(copyOrMove.UndoInstructions);
 

@@ -67,7 +67,7 @@ namespace Bulk_Edit_Calendar_Events
 			ResetValue(main.editorControls.checkBoxRecurrenceEditor);
 			// The recurrence choice has no control to reset. It is cleared by replacing the editor
 			// with one built from an empty rule and the default month repeat.
-			main.RecurrenceEditor = new RecurrenceEditor("", Base.MonthRepeat.DefaultRepeat);
+			main.RecurrenceEditor = new RecurrenceEditor("", Base.MonthRepeat.ByDayOfMonth);
 
 			ResetValue(main.editorControls.checkBoxRemindersEditor);
 			ResetValue(main.editorControls.comboBoxReminderAddRemove);
@@ -166,7 +166,7 @@ namespace Bulk_Edit_Calendar_Events
 				RestoreValue(main.editorControls.comboBoxTimeTypePicker2, Enums.GetEnumDisplay(Settings.Instance.ModalEditor.DurationTimeType));
 				RestoreValue(main.editorControls.comboBoxLongerShorterPicker, Enums.GetEnumDisplay(Settings.Instance.ModalEditor.DurationDirection));
 				RestoreValue(main.editorControls.numericUpDownSpecificDurationPicker, (int)Settings.Instance.ModalEditor.DurationSpecificAmount);
-				RestoreValue(main.editorControls.comboBoxSpecificTimeTypePicker, Settings.Instance.ModalEditor.DurationSpecificTimeType);
+				RestoreValue(main.editorControls.comboBoxSpecificTimeTypePicker, Enums.GetEnumDisplay(Settings.Instance.ModalEditor.DurationSpecificTimeType));
 
 				RestoreValue(main.editorControls.checkBoxDurationEditorAllDay, Settings.Instance.ModalEditor.DurationAllDayCheckbox);
 				RestoreValue(main.editorControls.dateTimePickerDurationStart, Settings.Instance.ModalEditor.DurationSpecificStart);
@@ -200,7 +200,7 @@ namespace Bulk_Edit_Calendar_Events
 				main.RecurrenceEditor = new RecurrenceEditor(Settings.Instance.ModalEditor.RRULE, Settings.Instance.ModalEditor.MonthRepeat);
 
 				RestoreValue(main.editorControls.checkBoxGuestsEditor, Settings.Instance.ModalEditor.GuestsCheckbox);
-				RestoreValue(main.editorControls.comboBoxGuestsAddRemove, Settings.Instance.ModalEditor.EditGuestsMethod);
+				RestoreValue(main.editorControls.comboBoxGuestsAddRemove, Enums.GetEnumDisplay(Settings.Instance.ModalEditor.EditGuestsMethod));
 				RestoreValue(main.editorControls.waterMarkTextBoxGuestEmails, Settings.Instance.ModalEditor.EditGuestsEmail);
 
 				RestoreValue(main.editorControls.checkBoxRemindersEditor, Settings.Instance.ModalEditor.RemindersCheckbox);
@@ -330,9 +330,9 @@ namespace Bulk_Edit_Calendar_Events
 			Settings.Instance.ModalEditor.DeleteCheckbox = main.editorControls.checkBoxDeleteEditor.Checked;
 
 			Settings.Instance.ModalEditor.RecurrenceCheckbox = main.editorControls.checkBoxRecurrenceEditor.Checked;
-			// The pattern is stored in its string form and passed back to the RecurrenceEditor
+			// The rule is stored as the editor gave it and passed back to the RecurrenceEditor
 			// constructor on restore.
-			Settings.Instance.ModalEditor.RRULE = main.RecurrenceEditor.Pattern.ToString();
+			Settings.Instance.ModalEditor.RRULE = main.RecurrenceEditor.RRULE;
 			Settings.Instance.ModalEditor.MonthRepeat = main.RecurrenceEditor.MonthRepeat;
 
 			Settings.Instance.ModalEditor.GuestsCheckbox = main.editorControls.checkBoxGuestsEditor.Checked;

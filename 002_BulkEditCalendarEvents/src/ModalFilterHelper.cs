@@ -32,15 +32,15 @@ namespace Bulk_Edit_Calendar_Events
                 // nulls. A value matching no case leaves all three buttons as they are.
                 switch (Settings.Instance.ModalFilter.TimeRangeMethod)
                 {
-                    case Base.TimeRangeFilter.StartInRange:
+                    case Base.TimeRangeFilter.StartsWithin:
                         main.radioButtonStartInRange.Checked = true;
                         main.radioButtonStartInRange_Click(null, null);
                         break;
-                    case Base.TimeRangeFilter.EndInRange:
+                    case Base.TimeRangeFilter.EndsWithin:
                         main.radioButtonEndInRange.Checked = true;
                         main.radioButtonEndInRange_Click(null, null);
                         break;
-                    case Base.TimeRangeFilter.OccurInRange:
+                    case Base.TimeRangeFilter.StartsAndEndsWithin:
                         main.radioButtonOccurInRange.Checked = true;
                         main.radioButtonOccurInRange_Click(null, null);
                         break;
@@ -99,11 +99,11 @@ namespace Bulk_Edit_Calendar_Events
             Settings.Instance.ModalFilter.EndTime = main.dateTimePickerEndTimeWindow.Value;
             // With none of the three buttons checked, TimeRangeMethod keeps its previous value.
             if (main.radioButtonStartInRange.Checked)
-                Settings.Instance.ModalFilter.TimeRangeMethod = TimeRangeFilter.StartInRange;
+                Settings.Instance.ModalFilter.TimeRangeMethod = TimeRangeFilter.StartsWithin;
             else if (main.radioButtonEndInRange.Checked)
-                Settings.Instance.ModalFilter.TimeRangeMethod = TimeRangeFilter.EndInRange;
+                Settings.Instance.ModalFilter.TimeRangeMethod = TimeRangeFilter.EndsWithin;
             else if (main.radioButtonOccurInRange.Checked)
-                Settings.Instance.ModalFilter.TimeRangeMethod = TimeRangeFilter.OccurInRange;
+                Settings.Instance.ModalFilter.TimeRangeMethod = TimeRangeFilter.StartsAndEndsWithin;
             Settings.Instance.ModalFilter.DurationCheckbox = main.checkBoxDurationFilter.Checked;
             // The decimal-to-int cast drops any fraction, e.g. 2.7 becomes 2.
             Settings.Instance.ModalFilter.DurationFilter = (int)main.numericUpDownDurationFilter.Value;

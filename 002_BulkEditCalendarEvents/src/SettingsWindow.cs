@@ -10,10 +10,10 @@ using Google;
 using System.IO;
 using Google.Apis.Calendar.v3;
 using Google.Apis.Calendar.v3.Data;
-using Bulk_Edit_Calendar_Events.Base;
+using Base;
 
-using static Bulk_Edit_Calendar_Events.Base.Settings;
-using static Bulk_Edit_Calendar_Events.Base.Logger;
+using static Base.Settings;
+using static Base.Logger;
 
 namespace Bulk_Edit_Calendar_Events
 {
@@ -73,9 +73,9 @@ namespace Bulk_Edit_Calendar_Events
             checkBoxShowCreatorTab.Checked = Instance.ShowCreatorTab;
             checkBoxContinuouslyLog.Checked = Instance.ContinuouslyLog;
             checkBoxEditRecurring.Checked = Instance.EditRecurringAsOneEvent;
-            // The saved enum is shown by name. If that name is not one of the combo items, nothing
-            // gets selected.
-            comboBoxDefaultTimeZone.SelectedItem = Instance.DefaultTimeZoneSource.ToString();
+            // The saved enums are shown by their combo text ("Computer" for Local). If that text is
+            // not one of the combo items, nothing gets selected.
+            comboBoxDefaultTimeZone.SelectedItem = Enums.GetEnumDisplay(Instance.DefaultTimeZoneSource);
             comboBoxMinCalendarAccess.SelectedItem = Instance.MinCalendarAccess.ToString();
             checkBoxBusinessDays.Checked = Instance.MoveDaysByBusinessDays;
             checkBoxUseRegex.Checked = Instance.UseRegexAsPatternReplace;
@@ -100,10 +100,9 @@ namespace Bulk_Edit_Calendar_Events
             Instance.ShowCreatorTab = checkBoxShowCreatorTab.Checked;
             Instance.ContinuouslyLog = checkBoxContinuouslyLog.Checked;
             Instance.EditRecurringAsOneEvent = checkBoxEditRecurring.Checked;
-            // Enum.Parse is case-sensitive and throws on text that isn't a member name, so the
-            // combo items must spell TimeZoneSource names exactly. A selection is required,
+            // The combo items are TimeZoneSource names or display texts. A selection is required,
             // because a null SelectedItem throws here.
-            Instance.DefaultTimeZoneSource = (TimeZoneSource)Enum.Parse(typeof(TimeZoneSource), comboBoxDefaultTimeZone.SelectedItem.ToString());
+            Instance.DefaultTimeZoneSource = Enums.GetEnumValue<TimeZoneSource>(comboBoxDefaultTimeZone.SelectedItem);
             // The "Owner", "Writer" and "Reader" items must match CalendarAccessRole member names
             // for this parse to succeed.
             Instance.MinCalendarAccess = (CalendarAccessRole)Enum.Parse(typeof(CalendarAccessRole), comboBoxMinCalendarAccess.SelectedItem.ToString());
@@ -112,8 +111,8 @@ namespace Bulk_Edit_Calendar_Events
             Instance.TriggerDefaultButtonWithEnter = checkBoxTriggerDefaultButtonWithEnter.Checked;
             Instance.MaxRetries = (int)numericUpDownMaxRetries.Value;
             // This is derived from the retry count just stored, so it must come after MaxRetries
-            // is set. For example, 5 retries gives 500.
-            GCalAPIHelper.Instance.MaximumBackoffDuration = Instance.MaxRetries * 100;
+            // is set. For example, 5 retries gives 5000, the same factor as at startup.
+            GCalAPIHelper.Instance.MaximumBackoffDuration = Instance.MaxRetries * 1000;
             Instance.AdjustRecurrenceEndWithEventMove = checkBoxAdjustRecurrenceEnd.Checked;
             SaveSettings();
             Close();
@@ -138,7 +137,7 @@ namespace Bulk_Edit_Calendar_Events
             if (Instance.ContinuouslyLog != checkBoxContinuouslyLog.Checked) GoogleAnalytics.Event(TrackCategories.SETTING_CHANGED, "SettingChanged_ContinuouslyLog", value: checkBoxContinuouslyLog.Checked);
             if (Instance.EditRecurringAsOneEvent != checkBoxEditRecurring.Checked) GoogleAnalytics.Event(TrackCategories.SETTING_CHANGED, "SettingChanged_EditRecurringAsOne", value: checkBoxEditRecurring.Checked);
 
-            TimeZoneSource timeZoneSource = (TimeZoneSource)Enum.Parse(typeof(TimeZoneSource), comboBoxDefaultTimeZone.SelectedItem.ToString());
+            TimeZoneSource timeZoneSource = Enums.GetEnumValue<TimeZoneSource>(comboBoxDefaultTimeZone.SelectedItem);
             if (Instance.DefaultTimeZoneSource != timeZoneSource) GoogleAnalytics.Event(TrackCategories.SETTING_CHANGED, "SettingChanged_TimeZoneSource", value: timeZoneSource);
 
             CalendarAccessRole calendarAccessRole = (CalendarAccessRole)Enum.Parse(typeof(CalendarAccessRole), comboBoxMinCalendarAccess.SelectedItem.ToString());
@@ -302,7 +301,7 @@ namespace Bulk_Edit_Calendar_Events
 
         private void buttonSubmitReport_Click(object sender, EventArgs e)
         {
-            SubmitReport window = new SubmitReport(BugOrFeature.BUG, "", "", null);
+            SubmitReport window = new SubmitReport(BugOrFeature.Bug, "", "", null);
             window.ShowDialog();
         }
 

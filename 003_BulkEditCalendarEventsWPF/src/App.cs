@@ -6,6 +6,7 @@ using Bulk_Edit_Calendar_Events_WPF.ViewModels;
 using Bulk_Edit_Calendar_Events_WPF.Windows;
 using Base;
 using Avalonia.Threading;
+using Settings = Base.Settings;
 
 namespace Bulk_Edit_Calendar_Events_WPF
 {
@@ -34,7 +35,7 @@ namespace Bulk_Edit_Calendar_Events_WPF
 
             if (lifetime is IClassicDesktopStyleApplicationLifetime desktop)
             {
-                CommonBase.DialogManager = new DialogManager();
+                CommonBase.DialogManager = new DialogManager(null);
                 Loading.ShowLoadingScreen();
 
                 // The connection and licence checks run off the UI thread. Both paths marshal

@@ -39,7 +39,7 @@ namespace Bulk_Edit_Calendar_Events_WPF
 
 		public async Task<BECEDialogResult> Show(string message)
 		{
-			return await ShowDialog(new DialogViewModel("", message));
+			return await ShowDialog(new DialogViewModel("", message, "OK"));
 		}
 
 		public async Task<BECEDialogResult> Show(string title, string message, BECEDialogButtons buttons)

@@ -79,7 +79,7 @@ namespace Bulk_Edit_Calendar_Events_WPF
 							calendarResult.SkipUpdate = true;
 							return calendarResult;
 						}
-					case CopyMoveMethod.Relative:
+					case CopyMoveMethod.ByAmount:
 						{
 							// A relative move only shifts the start time in place. A relative copy
 							// goes through CopyOrMoveEvent like the other methods.
@@ -109,7 +109,7 @@ namespace Bulk_Edit_Calendar_Events_WPF
 				// Removes time zones only when defaults come from the calendar settings and every
 				// timezone that applies is Default. The end zone counts only when
 				// UseDifferentEndTimezone is on.
-				if (Settings.Instance.DefaultTimeZoneSource == TimeZoneSource.Bulk_Edit_Calendar_Events_Settings && editorViewModel.StartTimezone.IsDefault && (!editorViewModel.UseDifferentEndTimezone || editorViewModel.EndTimezone.IsDefault))
+				if (Settings.Instance.DefaultTimeZoneSource == TimeZoneSource.Calendar && editorViewModel.StartTimezone.IsDefault && (!editorViewModel.UseDifferentEndTimezone || editorViewModel.EndTimezone.IsDefault))
 				{
 					//we really are resetting everything here lol
 					result = EventFunctions.RemoveTimezones(curEvent, editorViewModel.ParentViewModel.SelectedCalendar);
@@ -121,7 +121,7 @@ namespace Bulk_Edit_Calendar_Events_WPF
 					Timezone startTimezone;
 					if (editorViewModel.StartTimezone.IsDefault)
 					{
-						if (Settings.Instance.DefaultTimeZoneSource == TimeZoneSource.Bulk_Edit_Calendar_Events_Settings)
+						if (Settings.Instance.DefaultTimeZoneSource == TimeZoneSource.Calendar)
 						{
 							startTimezone = Timezone.FromId(editorViewModel.ParentViewModel.SelectedCalendar.TimeZone);
 						}
@@ -141,7 +141,7 @@ namespace Bulk_Edit_Calendar_Events_WPF
 					Timezone endTimezone;
 					if (editorViewModel.EndTimezone.IsDefault)
 					{
-						if (Settings.Instance.DefaultTimeZoneSource == TimeZoneSource.Bulk_Edit_Calendar_Events_Settings)
+						if (Settings.Instance.DefaultTimeZoneSource == TimeZoneSource.Calendar)
 						{
 							endTimezone = Timezone.FromId(editorViewModel.ParentViewModel.SelectedCalendar.TimeZone);
 						}
@@ -173,7 +173,7 @@ namespace Bulk_Edit_Calendar_Events_WPF
 				{
 					result = EventFunctions.ChangeDurationToAllDay(curEvent, editorViewModel.ParentViewModel.SelectedCalendar);
 				}
-				else if (editorViewModel.ChangeDurationMethod == ChangeDurationMethod.LongerShorter)
+				else if (editorViewModel.ChangeDurationMethod == ChangeDurationMethod.ByAmount)
 				{
 					result = EventFunctions.ChangeDuration(curEvent, editorViewModel.DurationLongerShorterAmount, editorViewModel.DurationLongerShorter, editorViewModel.DurationLongerShorterTimeType);
 				}

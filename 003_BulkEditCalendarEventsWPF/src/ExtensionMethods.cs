@@ -10,9 +10,13 @@ namespace Bulk_Edit_Calendar_Events_WPF
 	{
 		public static Task<BECEDialogResult> ShowDialog(this Window window)
 		{
-			// Always uses the DialogManager's Parent as owner, so CommonBase.DialogManager must be
-			// a DialogManager.
-			return window.ShowDialog<BECEDialogResult>((Base.CommonBase.DialogManager as DialogManager).Parent);
+			// Uses the DialogManager's Parent as owner, so CommonBase.DialogManager must be a
+			// DialogManager. Before the main window is up (or when Parent is hidden), the first shown
+			// window, e.g. the loading screen, owns it: ShowDialog refuses a null or hidden owner.
+			Window owner = (Base.CommonBase.DialogManager as DialogManager).Parent;
+			if (owner == null || !owner.IsVisible)
+				owner = (Avalonia.Application.Current.ApplicationLifetime as Avalonia.Controls.ApplicationLifetimes.IClassicDesktopStyleApplicationLifetime).Windows.FirstOrDefault(w => w.IsVisible && w != window);
+			return window.ShowDialog<BECEDialogResult>(owner);
 		}
 
 		public static Avalonia.Media.Color Convert(this Color color)

@@ -24,7 +24,7 @@ namespace Bulk_Edit_Calendar_Events_WPF
                 // Directories must exist before the log path inside LogDirectory is set. The
                 // timestamp, down to the second, gives each launch its own log file.
                 CommonBase.CheckRequiredDirectoriesExist();
-                Logger.LogFilePath = System.IO.Path.Combine(CommonBase.LogDirectory, $"Log ({DateTime.Now:yyyy.MM.dd.HH.mm.ss}).log");
+                Base.Logger.LogFilePath = System.IO.Path.Combine(CommonBase.LogDirectory, $"Log ({DateTime.Now:yyyy.MM.dd.HH.mm.ss}).log");
                 BuildAvaloniaApp()
                     .StartWithClassicDesktopLifetime(args);
             }
@@ -64,6 +64,6 @@ namespace Bulk_Edit_Calendar_Events_WPF
             => AppBuilder.Configure<App>()
                 .UsePlatformDetect()
                 .LogToTrace(LogEventLevel.Warning)
-                .With(new AvaloniaNativePlatformOptions {UseGpu = false});
+                .With(new AvaloniaNativePlatformOptions {RenderingMode = new[] {AvaloniaNativeRenderingMode.Software}});
     }
 }

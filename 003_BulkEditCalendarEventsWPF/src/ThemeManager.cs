@@ -9,26 +9,9 @@ namespace Bulk_Edit_Calendar_Events_WPF
 {
     public class ThemeManager
     {
-        private const string DARKTHEMENAME = "BaseDark";
-        private const string LIGHTTHEMENAME = "BaseLight";
-
         private static ThemeManager instance;
 
         private List<Avalonia.AvaloniaObject> monitoredObjects = new List<Avalonia.AvaloniaObject>();
-
-        private static StyleInclude GenerateDarkTheme()
-        {
-            var style = new StyleInclude(new Uri("resm:Styles?assembly=ControlCatalog"));
-            style.Source = new Uri($"avares://Avalonia.Themes.Default/Accents/{DARKTHEMENAME}.xaml");
-            return style;
-        }
-
-        private static StyleInclude GenerateLightTheme()
-        {
-            var style = new StyleInclude(new Uri("resm:Styles?assembly=ControlCatalog"));
-            style.Source = new Uri($"avares://Avalonia.Themes.Default/Accents/{LIGHTTHEMENAME}.xaml");
-            return style;
-        }
 
         public static Action OnThemeUpdated { get; set; }
 
@@ -64,7 +47,7 @@ namespace Bulk_Edit_Calendar_Events_WPF
 
         public void MonitorTheme(Avalonia.Controls.Window window)
         {
-            // Adding the same window twice only repeats the refresh, because ModifyStyles replaces
+            // Adding the same window twice only repeats the refresh, because ModifyStyles sets
             // rather than adds.
             monitoredObjects.Add(window);
             ModifyStyles(window.Styles);
@@ -95,14 +78,9 @@ namespace Bulk_Edit_Calendar_Events_WPF
 
         private void ModifyStyles(Styles styles)
         {
-            // Drops every include whose source names either accent, so repeated calls swap the
-            // theme instead of stacking it.
-            styles.RemoveAll(styles.Where(s => s is StyleInclude && (((StyleInclude)s).Source.OriginalString.Contains(DARKTHEMENAME) || ((StyleInclude)s).Source.OriginalString.Contains(LIGHTTHEMENAME))).ToList());
-            // Any setting other than Dark gets the light accent.
-            var newTheme = Base.Settings.Instance.ApplicationTheme == Base.ApplicationTheme.Dark ? GenerateDarkTheme() : GenerateLightTheme();
-            // Index 0 puts the accent first, so styles later in the collection can still override
-            // it.
-            styles.Insert(0, newTheme);
+            // The Fluent theme's variant is set on the application, and every window inherits it.
+            // Any setting other than Dark gets the light variant.
+            Avalonia.Application.Current.RequestedThemeVariant = Base.Settings.Instance.ApplicationTheme == Base.ApplicationTheme.Dark ? ThemeVariant.Dark : ThemeVariant.Light;
         }
 
         public void ToggleTheme()

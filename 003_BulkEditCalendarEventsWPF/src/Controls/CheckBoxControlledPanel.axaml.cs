@@ -15,10 +15,8 @@ using Avalonia.Styling;
 
 namespace Bulk_Edit_Calendar_Events_WPF.Controls
 {
-    public class CheckBoxControlledPanel : Panel, IStyleable
+    public class CheckBoxControlledPanel : Panel
     {
-        Type IStyleable.StyleKey => typeof(CheckBoxControlledPanel); // NOTE: This was inferred by Avalonia styling not being applied properly at runtime. Given that the type sharing the same name did not have a Style and this one did, the issue was resolved by associating this control's StyleKey to this type directly.
-
         /// <summary>
         /// IsEnabledOverride and ParentEnabled both start true. The panel is enabled only while
         /// both are true.
@@ -82,7 +80,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.Controls
 
         public bool InvertedBehavior { get; set; }
 
-        public CheckBox BoundCheckBox => boundCheckBox;
+        public CheckBox BoundCheckBox { get => boundCheckBox; set => SetAndRaise(BoundCheckBoxProperty, ref boundCheckBox, value); }
 
         private void BoundCheckBox_Click(object sender, RoutedEventArgs e)
         {

@@ -37,7 +37,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.Controls
             AvaloniaXamlLoader.Load(this);
         }
 
-        public ComboBox BoundComboBox => boundComboBox;
+        public ComboBox BoundComboBox { get => boundComboBox; set => SetAndRaise(BoundComboBoxProperty, ref boundComboBox, value); }
 
         private void BoundComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {

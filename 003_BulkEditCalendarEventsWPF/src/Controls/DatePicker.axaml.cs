@@ -71,7 +71,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.Controls
 
         public void PopUp_Closed(object sender, EventArgs e)
         {
-            // StaysOpen is false, so a click outside closes the popup; this unchecks the toggle
+            // The popup is light-dismissed, so a click outside closes the popup; this unchecks the toggle
             // button to match.
             ToggleButtonChecked = false;
             // Any typed text that was not accepted is replaced by the last valid date.

@@ -79,7 +79,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.Controls
 
         public void Calendar_SelectedDatesChanged(object sender, SelectionChangedEventArgs e)
         {
-            DateTime? selectedDateNullable = (sender as Calendar).SelectedDate;
+            DateTime? selectedDateNullable = (sender as Avalonia.Controls.Calendar).SelectedDate;
             // A cleared calendar selection leaves SelectedDate as it was.
             if (selectedDateNullable != null)
                 SelectedDate = (DateTime)selectedDateNullable;

@@ -10,12 +10,12 @@ using System;
 
 namespace Bulk_Edit_Calendar_Events_WPF.Controls;
 
-public class ImageButton : Button, IStyleable
+public class ImageButton : Button
 {
 	/// <summary>
 	/// Reporting Button as the style key makes Button's styles and template apply to this subclass.
 	/// </summary>
-	Type IStyleable.StyleKey => typeof(Button);
+	protected override Type StyleKeyOverride => typeof(Button);
 
     public ImageButton()
 	{
@@ -43,19 +43,19 @@ public class ImageButton : Button, IStyleable
         }
 	}
 
-    public static readonly StyledProperty<IBitmap> LightImageSourceProperty =
-        AvaloniaProperty.Register<ImageButton, IBitmap>(nameof(LightImageSource));
+    public static readonly StyledProperty<IImage> LightImageSourceProperty =
+        AvaloniaProperty.Register<ImageButton, IImage>(nameof(LightImageSource));
 
-    public static readonly StyledProperty<IBitmap> DarkImageSourceProperty =
-        AvaloniaProperty.Register<ImageButton, IBitmap>(nameof(DarkImageSource));
+    public static readonly StyledProperty<IImage> DarkImageSourceProperty =
+        AvaloniaProperty.Register<ImageButton, IImage>(nameof(DarkImageSource));
 
-    public IBitmap LightImageSource
+    public IImage LightImageSource
     {
         get { return GetValue(LightImageSourceProperty); }
         set { SetValue(LightImageSourceProperty, value); }
     }
 
-    public IBitmap DarkImageSource
+    public IImage DarkImageSource
     {
         get { return GetValue(DarkImageSourceProperty); }
         set { SetValue(DarkImageSourceProperty, value); }

@@ -3,7 +3,7 @@ using Avalonia.Controls;
 using Avalonia.Controls.Primitives;
 using Avalonia.Interactivity;
 using Avalonia.Markup.Xaml;
-using Avalonia.Media.Imaging;
+using Avalonia.Media;
 using System.Collections.Generic;
 using System.Windows.Input;
 
@@ -11,11 +11,11 @@ namespace Bulk_Edit_Calendar_Events_WPF.Controls;
 
 public class PopupImageButton : UserControl
 {
-    public static readonly StyledProperty<IBitmap> LightImageSourceProperty =
-        AvaloniaProperty.Register<PopupImageButton, IBitmap>(nameof(LightImageSource));
+    public static readonly StyledProperty<IImage> LightImageSourceProperty =
+        AvaloniaProperty.Register<PopupImageButton, IImage>(nameof(LightImageSource));
 
-    public static readonly StyledProperty<IBitmap> DarkImageSourceProperty =
-        AvaloniaProperty.Register<PopupImageButton, IBitmap>(nameof(DarkImageSource));
+    public static readonly StyledProperty<IImage> DarkImageSourceProperty =
+        AvaloniaProperty.Register<PopupImageButton, IImage>(nameof(DarkImageSource));
 
     /// <summary>
     /// Items are typed as object, so any item type can be listed.
@@ -54,13 +54,13 @@ public class PopupImageButton : UserControl
         this.FindControl<Popup>("popup").Close();
     }
 
-    public IBitmap LightImageSource
+    public IImage LightImageSource
     {
         get { return GetValue(LightImageSourceProperty); }
         set { SetValue(LightImageSourceProperty, value); }
     }
 
-    public IBitmap DarkImageSource
+    public IImage DarkImageSource
     {
         get { return GetValue(DarkImageSourceProperty); }
         set { SetValue(DarkImageSourceProperty, value); }

@@ -298,7 +298,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
                 {
                     // After an authorization failure, calendars stays an empty list and the rest
                     // of the method still runs with zero calendars.
-                    await ExceptionHandling.DumpAuthFailedException(authFailed, fatal: true);
+                    await ExceptionHandling.DumpAuthFailedException(authFailed, isCrashing: true);
                 }
 
                 Logger.Log($"Calendars retrieved ({calendars.Count})", "GetCalendars");
@@ -340,7 +340,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
         public void OpenGoogleCalendar()
         {
             Common.OpenURLForAnyPlatform("https://calendar.google.com");
-            GoogleAnalytics.Event(TrackCategories.Click, "Toolbar_GoogleCalendar");
+            GoogleAnalytics.Event(TrackCategories.ButtonClicked, "Toolbar_GoogleCalendar");
         }
 
         public async Task OpenDonation()
@@ -357,7 +357,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
             FileUtils.Write(savePath, Serialize.SerializeObject(FilteredEvents));
 
             CommonBase.DialogManager.Show("The selected events have been exported to " + savePath);
-            GoogleAnalytics.Event(TrackCategories.Click, "Toolbar_ExportEvents");
+            GoogleAnalytics.Event(TrackCategories.ButtonClicked, "Toolbar_ExportEvents");
         }
 
         public void ExportLog()
@@ -367,13 +367,13 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
             FileUtils.Write(savePath, Logger.LogContents);
 
             CommonBase.DialogManager.Show("The Log has been exported to " + savePath);
-            GoogleAnalytics.Event(TrackCategories.Click, "Toolbar_LogFile");
+            GoogleAnalytics.Event(TrackCategories.ButtonClicked, "Toolbar_LogFile");
         }
 
         public void OpenSubmitReport()
         {
             CommonBase.OpenSubmitReportDialog(BugOrFeature.Bug, null, null, null);
-            GoogleAnalytics.Event(TrackCategories.Click, "Toolbar_Feedback");
+            GoogleAnalytics.Event(TrackCategories.ButtonClicked, "Toolbar_Feedback");
         }
 
         public void OpenHelp()
@@ -381,7 +381,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
             // The help file is copied out of the application assets on every call, overwriting any
             // earlier copy, so the shell can open it with the default viewer.
             string savePath = Path.Combine(CommonBase.UserSettings, "Help.pdf");
-            using (Stream resource = AvaloniaLocator.Current.GetService<IAssetLoader>().Open(new Uri("avares://Bulk Edit Calendar Events_WPF/Resources/Help.pdf")))
+            using (Stream resource = AssetLoader.Open(new Uri("avares://Bulk Edit Calendar Events_WPF/Resources/Help.pdf")))
             using (MemoryStream memStream = new MemoryStream())
             {
                 resource.CopyTo(memStream);
@@ -389,7 +389,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
             }
 
             Process.Start(new ProcessStartInfo(savePath) { UseShellExecute = true });
-            GoogleAnalytics.Event(TrackCategories.Click, "Toolbar_HelpFile");
+            GoogleAnalytics.Event(TrackCategories.ButtonClicked, "Toolbar_HelpFile");
         }
 
         public async Task OpenSettings()
@@ -458,7 +458,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
         public void KoFi()
         {
             Common.OpenURLForAnyPlatform("http://ko-fi.example/supportpage");
-            GoogleAnalytics.Event(TrackCategories.Click, "Footer_BuyMeACoffee");
+            GoogleAnalytics.Event(TrackCategories.ButtonClicked, "Footer_BuyMeACoffee");
         }
 
         public void DismissAnnouncement()
@@ -466,10 +466,15 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
             Annoucement = null;
         }
 
+        public void OpenAnnouncement()
+        {
+            Annoucement?.Action?.Invoke();
+        }
+
         public void OpenDiscord()
         {
             Common.OpenURLForAnyPlatform("https://discord.example/invite");
-            GoogleAnalytics.Event(TrackCategories.Click, "Footer_OpenDiscord");
+            GoogleAnalytics.Event(TrackCategories.ButtonClicked, "Footer_OpenDiscord");
         }
 
         public void WindowClosing()

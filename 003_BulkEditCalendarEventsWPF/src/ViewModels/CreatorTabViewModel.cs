@@ -254,7 +254,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
             string resourcePath = "avares://Bulk Edit Calendar Events_WPF/Resources/RuleHelp.pdf";
             string savePath = Path.Combine(CommonBase.UserSettings, "RuleHelp.pdf");
 
-            using (Stream fileStream = AvaloniaLocator.Current.GetService<IAssetLoader>().Open(new Uri(resourcePath)))
+            using (Stream fileStream = AssetLoader.Open(new Uri(resourcePath)))
             {
                 using (MemoryStream memoryStream = new MemoryStream())
                 {
@@ -266,7 +266,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
             // UseShellExecute lets the OS open the PDF in its default viewer. In .NET 5 it
             // defaults to false, which would try to run the file itself.
             System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(savePath) { UseShellExecute = true });
-            GoogleAnalytics.Event(TrackCategories.Button, "CreateEvents_RuleHelp");
+            GoogleAnalytics.Event(TrackCategories.ButtonClicked, "CreateEvents_RuleHelp");
         }
 
         public void RemoveSelectedDates()
@@ -295,7 +295,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
             ruleHelper.CreateAllDayEvents = IsAllDayEvent;
             EventDates.AddRange(ruleHelper.ProcessRule());
 
-            GoogleAnalytics.Event(TrackCategories.Button, "CreateEvents_ExecuteRule", Rule);
+            GoogleAnalytics.Event(TrackCategories.ButtonClicked, "CreateEvents_ExecuteRule", Rule);
         }
 
         public async void CreateEvents()
@@ -365,7 +365,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
             {
                 SelectedTimezone = Timezone.Local;
             }
-            else if (Settings.Instance.DefaultTimeZoneSource == TimeZoneSource.AccountTimezone)
+            else if (Settings.Instance.DefaultTimeZoneSource == TimeZoneSource.Calendar)
             {
                 if (ParentViewModel.SelectedCalendar != null)
                 {

@@ -534,7 +534,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
         /// This starts with an empty RRULE, which ApplyChanges treats as the recurrence editor not
         /// having been used.
         /// </summary>
-        public RecurrenceEditorViewModel RecurrenceEditorViewModel { get; set; } = new RecurrenceEditorViewModel("", MonthRepeat.DayOfMonth);
+        public RecurrenceEditorViewModel RecurrenceEditorViewModel { get; set; } = new RecurrenceEditorViewModel("", MonthRepeat.ByDayOfMonth);
 
         /// <summary>
         /// The view sets this so the view model can open the recurrence editor dialog.
@@ -874,7 +874,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
                         // this undo.
                         if (Logger.ErrorCount > 0)
                         {
-                            BECEDialogResult res = await CommonBase.DialogManager.Show("Some errors encountered", $"Done undoing changes of events (with {Logger.ErrorCount} errors. See Log for details)", "Ok", BECEDialogResult.Ok, "Send to Developer", BECEDialogResult.SendEmail);
+                            BECEDialogResult res = await CommonBase.DialogManager.Show("Some errors encountered", $"Done undoing changes of events (with {Logger.ErrorCount} errors. See Log for details)", "Ok", BECEDialogResult.OK, "Send to Developer", BECEDialogResult.SendEmail);
                             if (res == BECEDialogResult.SendEmail)
                             {
                                 CommonBase.OpenSubmitReportDialog?.Invoke(BugOrFeature.Bug, "", "", null);
@@ -1198,7 +1198,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
                                 Title = "Some errors encountered",
                                 Message = "Done editing events (with " + (Logger.WarningCount > 0 ? $"{Logger.WarningCount} warnings" : "") + ((Logger.WarningCount > 0 && Logger.ErrorCount > 0) ? " and" : "") + ((Logger.ErrorCount > 0) ? $" {Logger.ErrorCount} errors" : "") + ". See Log for details)",
                                 Button1Text = "OK",
-                                Button2Result = BECEDialogResult.Ok
+                                Button2Result = BECEDialogResult.OK
                             };
                             // "Send to Developer" is offered only for errors. Warnings alone get
                             // just the OK button.
@@ -1404,9 +1404,9 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
         {
             return appendReplace switch
             {
-                AppendReplace.Replace => $"New {key} text",
-                AppendReplace.Append => "Text to append",
-                AppendReplace.RegexReplace => "Replacement text",
+                AppendReplace.ReplaceAll => $"New {key} text",
+                AppendReplace.AppendTo => "Text to append",
+                AppendReplace.ReplacePattern => "Replacement text",
                 _ => "",
             };
         }

@@ -1,4 +1,4 @@
-using Bulk_Edit_Calendar_Events_WPF.Base;
+using Base;
 using Ical.Net.DataTypes;
 using System;
 using System.Linq;
@@ -44,7 +44,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
         /// A non-empty RRULEOverride is parsed and shown in the UI. With an empty or null one,
         /// every field keeps its default.
         /// </summary>
-        public RecurrenceEditorViewModel(string RRULEOverride = "", MonthRepeat monthRepeat = MonthRepeat.Day)
+        public RecurrenceEditorViewModel(string RRULEOverride = "", MonthRepeat monthRepeat = MonthRepeat.ByDayOfMonth)
         {
             if (!string.IsNullOrEmpty(RRULEOverride))
             {
@@ -388,7 +388,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
 
                 #region Monthly repeater
 
-                // Monthly is always built by hand. With MonthRepeat.Day no BYDAY is written, so
+                // Monthly is always built by hand. With MonthRepeat.ByDayOfMonth no BYDAY is written, so
                 // the rule falls back to the start's day of the month. With Week and a count of 3
                 // it gives "RRULE:FREQ=MONTHLY;BYDAY={DayOfWeekInstance}{DayOfWeek};COUNT=3;".
                 case RepeatMethod.Monthly:

@@ -1,4 +1,4 @@
-using Bulk_Edit_Calendar_Events_WPF.Base;
+using Base;
 using Google.Apis.Calendar.v3.Data;
 using System;
 using System.Collections.Generic;

@@ -351,7 +351,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
 			if (Directory.Exists(CredentialsDirectory))
 			{
 				Directory.Delete(CredentialsDirectory, true);
-				await DialogManager.Show("Account successfully disconnected. The program will now restart in order to put these changes into effect");
+				await CommonBase.DialogManager.Show("Account successfully disconnected. The program will now restart in order to put these changes into effect");
 				Process.Start(Process.GetCurrentProcess().MainModule.FileName);
 				IApplicationLifetime cdesktop = Application.Current.ApplicationLifetime;
 				if (cdesktop is IClassicDesktopStyleApplicationLifetime desktopLifetime)
@@ -429,20 +429,20 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
 		{
 			string originalToolTip = string.Join(", ", Settings.Instance.ToolTipVariables);
 			string newToolTip = string.Join(", ", ToolTipProperties.Cast<string>());
-			if (originalToolTip != newToolTip) Event(TrackCategories.Setting, "SettingChanged_Tooltip", newToolTip);
-			if (Settings.Instance.SendNotifications != SendNotifications) Event(TrackCategories.Setting, "SettingChanged_SendNotifications", SendNotifications);
-			if (Settings.Instance.ClearEditorAfterEditing != ClearEditorAfterEditing) Event(TrackCategories.Setting, "SettingChanged_ClearEditor", ClearEditorAfterEditing);
-			if (Settings.Instance.ContinuouslyLog != ContinuouslyWriteLog) Event(TrackCategories.Setting, "SettingChanged_ContinuouslyLog", ContinuouslyWriteLog);
-			if (Settings.Instance.EditRecurringAsOneEvent != EditRecurringAsOneEvent) Event(TrackCategories.Setting, "SettingChanged_EditRecurringAsOne", EditRecurringAsOneEvent);
-			if (Settings.Instance.ApplicationTheme != ApplicationTheme) Event(TrackCategories.Setting, "SettingChanged_ApplicationTheme", ApplicationTheme);
-			if (Settings.Instance.DefaultTimeZoneSource != DefaultTimeZoneSource) Event(TrackCategories.Setting, "SettingChanged_TimeZoneSource", DefaultTimeZoneSource);
-			if (Settings.Instance.MinCalendarAccess != MinCalendarAccess) Event(TrackCategories.Setting, "SettingChanged_CalAccessRole", MinCalendarAccess);
-			if (Settings.Instance.MoveDaysByBusinessDays != MoveDaysByBusinessDays) Event(TrackCategories.Setting, "SettingChanged_MoveByBusinessDays", MoveDaysByBusinessDays);
-			if (Settings.Instance.UseRegexAsPatternReplace != UseRegexForPatternReplace) Event(TrackCategories.Setting, "SettingChanged_UseRegex", UseRegexForPatternReplace);
-			if (Settings.Instance.TriggerDefaultButtonWithEnter != TriggerDefaultButtonWithEnter) Event(TrackCategories.Setting, "SettingChanged_TriggerWithEnter", TriggerDefaultButtonWithEnter);
-			if (Settings.Instance.MaxRetries != RetryTimes) Event(TrackCategories.Setting, "SettingChanged_RetryMaxRetries", RetryTimes);
-			if (Settings.Instance.AdjustRecurrenceEndWithEventMove != AdjustRecurrenceEndWithEventMove) Event(TrackCategories.Setting, "SettingChanged_AdjustRecurrenceEnd", AdjustRecurrenceEndWithEventMove);
-			if (Settings.Instance.ShowColorNames != ShowColorNames) Event(TrackCategories.Setting, "SettingChanged_ShowColorNames", ShowColorNames);
+			if (originalToolTip != newToolTip) Event(TrackCategories.SETTING_CHANGED, "SettingChanged_Tooltip", newToolTip);
+			if (Settings.Instance.SendNotifications != SendNotifications) Event(TrackCategories.SETTING_CHANGED, "SettingChanged_SendNotifications", SendNotifications);
+			if (Settings.Instance.ClearEditorAfterEditing != ClearEditorAfterEditing) Event(TrackCategories.SETTING_CHANGED, "SettingChanged_ClearEditor", ClearEditorAfterEditing);
+			if (Settings.Instance.ContinuouslyLog != ContinuouslyWriteLog) Event(TrackCategories.SETTING_CHANGED, "SettingChanged_ContinuouslyLog", ContinuouslyWriteLog);
+			if (Settings.Instance.EditRecurringAsOneEvent != EditRecurringAsOneEvent) Event(TrackCategories.SETTING_CHANGED, "SettingChanged_EditRecurringAsOne", EditRecurringAsOneEvent);
+			if (Settings.Instance.ApplicationTheme != ApplicationTheme) Event(TrackCategories.SETTING_CHANGED, "SettingChanged_ApplicationTheme", ApplicationTheme);
+			if (Settings.Instance.DefaultTimeZoneSource != DefaultTimeZoneSource) Event(TrackCategories.SETTING_CHANGED, "SettingChanged_TimeZoneSource", DefaultTimeZoneSource);
+			if (Settings.Instance.MinCalendarAccess != MinCalendarAccess) Event(TrackCategories.SETTING_CHANGED, "SettingChanged_CalAccessRole", MinCalendarAccess);
+			if (Settings.Instance.MoveDaysByBusinessDays != MoveDaysByBusinessDays) Event(TrackCategories.SETTING_CHANGED, "SettingChanged_MoveByBusinessDays", MoveDaysByBusinessDays);
+			if (Settings.Instance.UseRegexAsPatternReplace != UseRegexForPatternReplace) Event(TrackCategories.SETTING_CHANGED, "SettingChanged_UseRegex", UseRegexForPatternReplace);
+			if (Settings.Instance.TriggerDefaultButtonWithEnter != TriggerDefaultButtonWithEnter) Event(TrackCategories.SETTING_CHANGED, "SettingChanged_TriggerWithEnter", TriggerDefaultButtonWithEnter);
+			if (Settings.Instance.MaxRetries != RetryTimes) Event(TrackCategories.SETTING_CHANGED, "SettingChanged_RetryMaxRetries", RetryTimes);
+			if (Settings.Instance.AdjustRecurrenceEndWithEventMove != AdjustRecurrenceEndWithEventMove) Event(TrackCategories.SETTING_CHANGED, "SettingChanged_AdjustRecurrenceEnd", AdjustRecurrenceEndWithEventMove);
+			if (Settings.Instance.ShowColorNames != ShowColorNames) Event(TrackCategories.SETTING_CHANGED, "SettingChanged_ShowColorNames", ShowColorNames);
 		}
 		#endregion
 	}

@@ -93,8 +93,8 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
 
         private void WebClient_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
-            Logger.Log("Successfully downloaded to " + tempFilePath, nameof(Updater), true);
-            Logger.Log("Launching new version...", nameof(Updater), true);
+            Logger.Log("Successfully downloaded to " + tempFilePath, "Updater", true);
+            Logger.Log("Launching new version...", "Updater", true);
             if (System.Runtime.InteropServices.RuntimeInformation.IsOSPlatform(System.Runtime.InteropServices.OSPlatform.Windows))
             {
                 System.Diagnostics.Process.Start(tempFilePath);
@@ -104,7 +104,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
                 System.Diagnostics.Process.Start("/usr/bin/hdiutil", "attach \"" + tempFilePath + "\"");
                 System.Threading.Thread.Sleep(TimeSpan.FromSeconds(3));
             }
-            Logger.Log("Exiting current version...", nameof(Updater), true);
+            Logger.Log("Exiting current version...", "Updater", true);
             System.Environment.Exit(0);
         }
     }

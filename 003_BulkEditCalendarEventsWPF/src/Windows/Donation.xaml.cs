@@ -23,7 +23,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.Windows
             Window previousParent = dialogManager.Parent;
             dialogManager.Parent = this;
 
-            Closing += (object sender, CancelEventArgs args) =>
+            Closing += (object sender, WindowClosingEventArgs args) =>
             {
                 // The "don't show again" choice is saved on every close, however the window was
                 // closed.

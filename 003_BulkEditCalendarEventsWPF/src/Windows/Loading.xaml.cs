@@ -40,7 +40,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.Windows
             get
             {
                 // Each read opens a new stream from the embedded asset.
-                return AvaloniaLocator.Current.GetService<IAssetLoader>().Open(new System.Uri("avares://Bulk Edit Calendar Events_WPF/Resources/calendarloading.gif"), null);
+                return AssetLoader.Open(new System.Uri("avares://Bulk Edit Calendar Events_WPF/Resources/calendarloading.gif"), null);
             }
         }
 
