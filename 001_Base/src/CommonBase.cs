@@ -153,10 +153,10 @@ namespace Base
             while (hasKeywordPattern.Success)
             {
                 // A phrase preceded by a dash is an exclusion, not a requirement.
-                var hasNegation = Regex.Match(keywordString, "-" + hasKeywordPattern.Value);
+                var hasNegation = Regex.Match(keywordString, "-" + Regex.Escape(hasKeywordPattern.Value));
                 if (hasNegation.Success)
                 {
-                    notContainsMatches.Add(hasNegation.Value.Replace("\"", "").Replace("-", "").Trim());
+                    notContainsMatches.Add(hasKeywordPattern.Value.Substring(1, hasKeywordPattern.Value.Length - 2).Trim());
 
                     // Removing the matched text keeps the later passes from seeing the phrase
                     // again.
@@ -166,7 +166,7 @@ namespace Base
                 }
                 else
                 {
-                    containsAllMatches.Add(hasKeywordPattern.Value.Replace("\"", "").Trim());
+                    containsAllMatches.Add(hasKeywordPattern.Value.Substring(1, hasKeywordPattern.Value.Length - 2).Trim());
                     keywordString = keywordString.Replace(hasKeywordPattern.Value, "");
 
                     hasKeywordPattern = hasKeywordPattern.NextMatch();
@@ -176,8 +176,8 @@ namespace Base
             //remove phrases
             keywordString = Regex.Replace(keywordString, @"([""'])(?:(?=(\\?))\2.)*?\1", "");
 
-            // A dash-prefixed word standing alone; the surrounding spaces are part of the match.
-            var listforIndividualMatches = Regex.Match(keywordString, @"(?:\s|^)(-\w+)(?:\s|$)");
+            // A dash-prefixed word standing alone; lookarounds leave the surrounding spaces for the next word.
+            var listforIndividualMatches = Regex.Match(keywordString, @"(?<=\s|^)-\w+(?=\s|$)");
             while (listforIndividualMatches.Success)
             {
                 doesNotContainAllMatches.Add(listforIndividualMatches.Value.Replace("-", "").Trim());
@@ -186,10 +186,10 @@ namespace Base
             }
 
             //remove negations
-            keywordString = Regex.Replace(keywordString, @"(?:\s|^)(-\w+)(?:\s|$)", "");
+            keywordString = Regex.Replace(keywordString, @"(?<=\s|^)-\w+(?=\s|$)", "");
 
             // Splits what is left into words; each becomes an any-of term.
-            var otherOptions = Regex.Match(keywordString, @"(?:\s|^)(.+?)(?:\s|$)");
+            var otherOptions = Regex.Match(keywordString, @"(?<=\s|^)\S+(?=\s|$)");
             while (otherOptions.Success)
             {
                 containsAMatch.Add(otherOptions.Value.Trim());

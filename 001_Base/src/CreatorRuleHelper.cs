@@ -53,6 +53,7 @@ namespace Base
             // other is 1 when the phrase says "other", doubling the step of the every-unit rules.
             other = Regex.Match(rulePhrase, "other").Success ? 1 : 0;
             exceptHolidays = Regex.Match(rulePhrase, "exceptholiday").Success;
+            rulePhrase = Regex.Replace(rulePhrase, "exceptholidays?", "");
 
             var isCreationPattern = Regex.Match(rulePhrase, "pattern").Success;
 
@@ -319,7 +320,7 @@ namespace Base
             var currentDate = StartDate;
             for (var i = 0; i < pattern.Count; i++)
             {
-                currentDate = currentDate.AddMonths(interval);
+                currentDate = StartDate.AddMonths((i + 1) * interval);
                 if (!exceptHolidays || !currentDate.IsHoliday())
                     if (pattern[i]) creationDates.Add(new Occurrence(currentDate, CreateAllDayEvents));
             }
@@ -335,7 +336,7 @@ namespace Base
             var currentDate = StartDate;
             for (var i = 0; i < pattern.Count; i++)
             {
-                currentDate = currentDate.AddYears(interval);
+                currentDate = StartDate.AddYears((i + 1) * interval);
                 if (!exceptHolidays || !currentDate.IsHoliday())
                     if (pattern[i]) creationDates.Add(new Occurrence(currentDate, CreateAllDayEvents));
             }
@@ -395,7 +396,7 @@ namespace Base
             var currentDate = StartDate;
             for (var i = 0; i < pattern.Count; i++)
             {
-                currentDate = currentDate.AddMonths(1 + other);
+                currentDate = StartDate.AddMonths((i + 1) * (1 + other));
                 if (!exceptHolidays || !currentDate.IsHoliday())
                     if (pattern[i]) creationDates.Add(new Occurrence(currentDate, CreateAllDayEvents));
             }
@@ -409,7 +410,7 @@ namespace Base
             var currentDate = StartDate;
             for (var i = 0; i < pattern.Count; i++)
             {
-                currentDate = currentDate.AddYears(1 + other);
+                currentDate = StartDate.AddYears((i + 1) * (1 + other));
                 if (!exceptHolidays || !currentDate.IsHoliday())
                     if (pattern[i]) creationDates.Add(new Occurrence(currentDate, CreateAllDayEvents));
             }

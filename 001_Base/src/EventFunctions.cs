@@ -250,13 +250,15 @@ namespace Base
 
             if (eventToModify.Reminders.Overrides != null && eventToModify.Reminders.Overrides.Count > 0)
             {
+                EventReminder removed = null;
                 foreach (var reminder in eventToModify.Reminders.Overrides.ToList())
                 {
                     // Only the first match is removed, so one of two identical reminders stays. An
-                    // All type matches by minutes alone. The log and undo below run even when
-                    // nothing matched.
+                    // All type matches by minutes alone. The log below runs even when nothing
+                    // matched; the undo only when a reminder was removed.
                     if ((reminderTypeToRemove == ReminderType.All || reminder.Method == reminderTypeToRemove.ToString().ToLower()) && reminder.Minutes == reminderMinsBefore)
                     {
+                        removed = reminder;
                         eventToModify.Reminders.Overrides.Remove(reminder);
                         break;
                     }
@@ -269,12 +271,13 @@ namespace Base
                 eventToModify.Reminders.Overrides.ToList().ForEach(p => newReminders.Add("Type: " + p.Method + ", Minutes: " + p.Minutes));
                 Logger.Log("Event remaining reminders: \"" + string.Join("||", newReminders) + "\")", "RemoveSpecificReminder");
 
-                // Undoing a removal with type All adds back a reminder whose method string is
-                // "all".
+                if (removed == null) return new EventEditResult { ResultEvent = eventToModify };
+
+                // The undo adds back a reminder of the removed reminder's own type.
                 var undoInstructions = new UndoInstructions("AddReminder");
                 undoInstructions.MethodParameters.Add(amountBefore);               // reminder amount to add
                 undoInstructions.MethodParameters.Add(beforeInterval);             // interval to add (minutes / hours / days)
-                undoInstructions.MethodParameters.Add(reminderTypeToRemove);       // reminder type to add
+                undoInstructions.MethodParameters.Add(Enums.GetEnumValue<ReminderType>(removed.Method)); // reminder type to add
                 undoInstructions.MethodParameters.Add(parentCalendar);             // calendar that contains the event
                 return new EventEditResult { ResultEvent = eventToModify, UndoInstructions = new List<UndoInstructions> { undoInstructions } };
             }
@@ -345,10 +348,8 @@ namespace Base
 
                 // For each of the removed reminders, generate an undo instruction
                 var undoInstructions = new List<UndoInstructions>();
-                // One AddReminder is created for every reminder captured, not only for those
-                // removed. When the removal is filtered by type, undoing adds back duplicates of
-                // reminders that were never removed.
-                foreach (var reminder in undoTuples)
+                // One AddReminder is created for every reminder removed.
+                foreach (var reminder in undoTuples.Where(p => reminderTypeToRemove == ReminderType.All || p.Item1 == reminderTypeToRemove))
                 {
                     var undoInstruction = new UndoInstructions("AddReminder");
                     undoInstruction.MethodParameters.Add(Convert.ToDecimal(reminder.Item2));    // reminder amount to add
@@ -391,8 +392,7 @@ namespace Base
 
             var undoInstructions = new UndoInstructions("RemoveGuests");
             undoInstructions.MethodParameters.Add(guestEmails); // list of guests that we added
-            // Case-insensitive removal matches by substring, so undo may remove any attendee whose
-            // email contains one of these strings.
+            // Case-insensitive removal prefers an exact email and only then matches by substring.
             undoInstructions.MethodParameters.Add(false); // isCaseSensitive false = deletes ALL of the users emails (including first / last names too)
             return new EventEditResult { ResultEvent = eventToModify, UndoInstructions = new List<UndoInstructions> { undoInstructions } };
         }
@@ -412,14 +412,14 @@ namespace Base
                 EventAttendee attendee;
                 if (caseSensitive)
                 {
-                    // Matching is by substring (Contains), not exact equality, and only the first
+                    // An exact email is preferred, then a substring (Contains); only the first
                     // attendee that matches is removed for each entry.
-                    attendee = eventToModify.Attendees.FirstOrDefault(g => g.Email.Contains(guest.Trim()));
+                    attendee = eventToModify.Attendees.FirstOrDefault(g => g.Email == guest.Trim()) ?? eventToModify.Attendees.FirstOrDefault(g => g.Email.Contains(guest.Trim()));
 
                 }
                 else
                 {
-                    attendee = eventToModify.Attendees.FirstOrDefault(g => g.Email.ToLower().Contains(guest.Trim().ToLower()));
+                    attendee = eventToModify.Attendees.FirstOrDefault(g => g.Email.ToLower() == guest.Trim().ToLower()) ?? eventToModify.Attendees.FirstOrDefault(g => g.Email.ToLower().Contains(guest.Trim().ToLower()));
                 }
 
                 if (attendee == null)
@@ -525,7 +525,7 @@ namespace Base
                 var recur = new RecurrencePattern(eventToModify.Recurrence.FirstOrDefault(r => r.Contains(@"RRULE:")));
                 if (recur.Until != DateTime.MinValue)
                 {
-                    recur.Until = DateTime.SpecifyKind(recur.Until.AddAmount(changeInterval, directionModifier, false), DateTimeKind.Utc);
+                    recur.Until = DateTime.SpecifyKind(recur.Until.Add(newStartTime - oldStartTime), DateTimeKind.Utc);
                     eventToModify.Recurrence = new string[] { string.Format("RRULE:{0}", recur) };
                 }
             }
@@ -1310,7 +1310,7 @@ namespace Base
             }
             else
             {
-                eventToModify.Recurrence = new String[] { rrule };
+                eventToModify.Recurrence = rrule.Split(new[] { "||" }, StringSplitOptions.None);
             }
 
 
@@ -1335,9 +1335,8 @@ namespace Base
             Logger.Log("Overwrote recurrence for " + eventToModify.Id + " (new RRULE: \"" + rrule + "\")", "EditEventRecurrence");
 
             var undoInstructions = new UndoInstructions("EditEventRecurrence");
-            // The undo rule is the old recurrence lines joined with "||". It is passed back whole
-            // as one rrule string, so an event with more than one recurrence line comes back as a
-            // single joined entry.
+            // The undo rule is the old recurrence lines joined with "||"; setting it splits them
+            // back into separate lines.
             undoInstructions.MethodParameters.Add(oldRec ?? "Never");        // prev recurrence
             undoInstructions.MethodParameters.Add(sourceCalendar);         // target calendar
             return new EventEditResult { ResultEvent = eventToModify, UndoInstructions = new List<UndoInstructions> { undoInstructions } };

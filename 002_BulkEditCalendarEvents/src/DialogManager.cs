@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -8,8 +7,10 @@ namespace Bulk_Edit_Calendar_Events
 {
 	/// <summary>
 	/// Message boxes for the shared code. Callers block on the returned task, so every Show waits
-	/// for the answer and returns a completed task. Calls from other threads are run on the owner's
-	/// thread.
+	/// for the answer and returns a completed task. A call from another thread shows its dialog on
+	/// that thread without an owner: the owner's thread may itself be blocked waiting for the caller
+	/// (ExceptionHandling.DumpException(...).Wait() on the UI thread), so marshalling there would
+	/// never return.
 	/// </summary>
 	public class DialogManager : IDialogManager
 	{
@@ -39,8 +40,6 @@ namespace Bulk_Edit_Calendar_Events
 
 		public Task<BECEDialogResult> Show(ShowDialogArgs args)
 		{
-			if (owner.IsHandleCreated && owner.InvokeRequired)
-				return Task.FromResult((BECEDialogResult)owner.Invoke(new Func<BECEDialogResult>(() => ShowDialog(args))));
 			return Task.FromResult(ShowDialog(args));
 		}
 
