@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -46,28 +47,38 @@ namespace Bulk_Edit_Calendar_Events
 		private BECEDialogResult ShowDialog(ShowDialogArgs args)
 		{
 			var result = BECEDialogResult.None;
-			using (var dialog = new Form { Text = args.Title, FormBorderStyle = FormBorderStyle.FixedDialog, MaximizeBox = false, MinimizeBox = false, ShowInTaskbar = false, StartPosition = FormStartPosition.CenterParent, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Padding = new Padding(10) })
+			using (var dialog = new Form { Text = args.Title, FormBorderStyle = FormBorderStyle.FixedDialog, MaximizeBox = false, MinimizeBox = false, ShowInTaskbar = false, StartPosition = FormStartPosition.CenterParent })
 			{
-				var layout = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, AutoSize = true };
-				layout.Controls.Add(new Label { Text = args.Message, AutoSize = true, MaximumSize = new Size(400, 0), Margin = new Padding(0, 0, 0, 10) });
-				var dontShowAgain = new CheckBox { Text = "Don't show again", AutoSize = true, Visible = args.IsDontShowAgainVisible };
-				layout.Controls.Add(dontShowAgain);
-				var buttons = new FlowLayoutPanel { FlowDirection = FlowDirection.RightToLeft, AutoSize = true, Anchor = AnchorStyles.Right };
-				var button1 = new Button { Text = args.Button1Text, AutoSize = true };
-				button1.Click += (sender, e) => { result = args.Button1Result; dialog.Close(); };
+				var textSize = TextRenderer.MeasureText(args.Message ?? "", dialog.Font, new Size(400, 0), TextFormatFlags.WordBreak);
+				var label = new Label { Text = args.Message, Location = new Point(12, 12), Size = new Size(Math.Max(textSize.Width, 220), textSize.Height) };
+				int y = label.Bottom + 12;
+				var dontShowAgain = new CheckBox { Text = "Don't show again", AutoSize = true, Location = new Point(12, y), Visible = args.IsDontShowAgainVisible };
+				if (args.IsDontShowAgainVisible) y += 28;
+				int right = label.Right;
 				// An empty second text means a one-button dialog.
-				var button2 = new Button { Text = args.Button2Text, AutoSize = true, Visible = !string.IsNullOrEmpty(args.Button2Text) };
+				var button2 = NewButton(args.Button2Text, ref right, y, !string.IsNullOrEmpty(args.Button2Text));
 				button2.Click += (sender, e) => { result = args.Button2Result; dialog.Close(); };
-				buttons.Controls.Add(button2);
-				buttons.Controls.Add(button1);
-				layout.Controls.Add(buttons);
-				dialog.Controls.Add(layout);
+				var button1 = NewButton(args.Button1Text, ref right, y, true);
+				button1.Click += (sender, e) => { result = args.Button1Result; dialog.Close(); };
+				dialog.Controls.AddRange(new Control[] { label, dontShowAgain, button1, button2 });
+				dialog.ClientSize = new Size(label.Right + 12, y + 35);
 				dialog.AcceptButton = button1;
 				dialog.ShowDialog(owner.IsHandleCreated && !owner.InvokeRequired && owner.Visible ? owner : null);
 				if (args.IsDontShowAgainVisible)
 					args.DontShowAgainSet?.Invoke(dontShowAgain.Checked);
 			}
 			return result;
+		}
+
+		/// <summary>
+		/// A button right-aligned at <paramref name="right"/>, which then moves left past it.
+		/// </summary>
+		private static Button NewButton(string text, ref int right, int y, bool visible)
+		{
+			var button = new Button { Text = text, Visible = visible, Size = new Size(Math.Max(75, TextRenderer.MeasureText(text ?? "", SystemFonts.DefaultFont).Width + 20), 25) };
+			button.Location = new Point(right - button.Width, y);
+			if (visible) right -= button.Width + 6;
+			return button;
 		}
 	}
 }

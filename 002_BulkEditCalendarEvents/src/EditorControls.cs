@@ -63,9 +63,18 @@ namespace Bulk_Edit_Calendar_Events
                 }
         }
 
+        /// <summary>
+        /// The access last set by SetCalendarAccess, null before any calendar is chosen.
+        /// </summary>
+        private CalendarAccessRole? calendarAccess;
+
         private void EditorControls_Load(object sender, EventArgs e)
         {
             ResizePanels();
+            // The panels sync with their boxes when their handles are created, just before Load,
+            // and the delete panel then enables every editor; a reader calendar's limits go back on.
+            if (calendarAccess.HasValue)
+                SetCalendarAccess(calendarAccess.Value);
         }
 
         /// <summary>
@@ -122,6 +131,7 @@ namespace Bulk_Edit_Calendar_Events
         /// </summary>
         public void SetCalendarAccess(CalendarAccessRole access)
         {
+            calendarAccess = access;
             // Any other role leaves every control's Enabled state unchanged.
             switch (access)
             {

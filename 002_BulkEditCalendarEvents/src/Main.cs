@@ -559,8 +559,8 @@ namespace Bulk_Edit_Calendar_Events
                 bool authorized = false;
                 try
                 {
-                    // Result blocks the UI thread until authorization finishes.
-                    authorized = GCalAPIHelper.Instance.AuthAsync(CommonBase.CredentialsDirectory).Result;
+                    // This blocks the UI thread until authorization finishes.
+                    authorized = GCalAPIHelper.Instance.AuthAsync(CommonBase.CredentialsDirectory).GetAwaiter().GetResult();
                 }
                 catch (AuthorizationFailedException afe)
                 {
@@ -589,7 +589,7 @@ namespace Bulk_Edit_Calendar_Events
                     Logger.Log("Re-initializing credentials...", "GetCalendars");
                     try
                     {
-                        authorized = GCalAPIHelper.Instance.AuthAsync(CommonBase.CredentialsDirectory).Result;
+                        authorized = GCalAPIHelper.Instance.AuthAsync(CommonBase.CredentialsDirectory).GetAwaiter().GetResult();
                     }
                     catch (AuthorizationFailedException afe)
                     {
@@ -609,7 +609,7 @@ namespace Bulk_Edit_Calendar_Events
                 comboBoxCalendarSelector.SelectedIndexChanged -= comboBoxCalendarSelector_SelectedIndexChanged;
                 comboBoxCalendarSelector.DataSource = calendarList.OrderBy(p => p.Summary).ToList();
                 comboBoxCalendarSelector.DisplayMember = "Summary";
-                comboBoxCalendarSelector.DropDownWidth = comboBoxCalendarSelector.Items.Cast<CalendarListEntry>().Max(p => TextRenderer.MeasureText(p.Summary, comboBoxCalendarSelector.Font).Width) + SystemInformation.VerticalScrollBarWidth;
+                comboBoxCalendarSelector.DropDownWidth = comboBoxCalendarSelector.Items.Cast<CalendarListEntry>().Select(p => TextRenderer.MeasureText(p.Summary, comboBoxCalendarSelector.Font).Width).DefaultIfEmpty().Max() + SystemInformation.VerticalScrollBarWidth;
                 comboBoxCalendarSelector.SelectedIndexChanged += comboBoxCalendarSelector_SelectedIndexChanged;
 
                 // A null sender and args are enough here. filteredEvents was cleared above, so no
@@ -628,7 +628,9 @@ namespace Bulk_Edit_Calendar_Events
                     editorControls.comboBoxCopyMoveCalendarSelector.Items.AddRange(calendarList.Where(p => p.AccessRole == "writer" || p.AccessRole == "owner").OrderBy(p => p.Summary).ToArray());
                 }
                 editorControls.comboBoxCopyMoveCalendarSelector.DisplayMember = "Summary";
-                editorControls.comboBoxCopyMoveCalendarSelector.SelectedIndex = 0;
+                // The remembered target calendar is chosen once the calendars are listed, else the first one.
+                var copyMoveCalendars = editorControls.comboBoxCopyMoveCalendarSelector.Items.Cast<CalendarListEntry>();
+                editorControls.comboBoxCopyMoveCalendarSelector.SelectedItem = copyMoveCalendars.FirstOrDefault(p => Settings.Instance.ModalEditor.UseModalEditor && p.Id == Settings.Instance.ModalEditor.CopyMoveTargetCalendar) ?? copyMoveCalendars.FirstOrDefault();
 
                 if (comboBoxCalendarSelector.Items.Count > 0)
                 {
@@ -671,6 +673,8 @@ namespace Bulk_Edit_Calendar_Events
             #endregion
 
             SelectedCalendar = comboBoxCalendarSelector.SelectedItem as CalendarListEntry;
+            if (SelectedCalendar == null)
+                return;
             Logger.Log("Selected calendar: " + SelectedCalendar.Summary + " (ID: " + SelectedCalendar.Id + ", Access level: " + SelectedCalendar.AccessRole + ")", "SetSelectedCalendar", true);
             CheckSelectedCalendarAccessRole();
         }
@@ -679,7 +683,7 @@ namespace Bulk_Edit_Calendar_Events
         {
             // Roles other than these three leave the Creator tab, editor access and warning as
             // they were.
-            switch (SelectedCalendar.AccessRole)
+            switch (SelectedCalendar?.AccessRole)
             {
                 case "owner":
                 case "writer":

@@ -46,6 +46,7 @@ namespace Bulk_Edit_Calendar_Events
 			ResetValue(main.editorControls.numericUpDownStartTimePicker);
 			ResetValue(main.editorControls.comboBoxTimeTypePicker);
 			ResetValue(main.editorControls.comboBoxEarlierLaterPicker);
+			ResetValue(main.editorControls.checkBoxStartTimeEditorRetainEndTime);
 
 			ResetValue(main.editorControls.checkBoxDurationEditor);
 			ResetValue(main.editorControls.comboBoxChangeDurationMethod);
@@ -61,6 +62,7 @@ namespace Bulk_Edit_Calendar_Events
 			ResetValue(main.editorControls.checkBoxTimezoneEditor);
 			ResetValue(main.editorControls.comboBoxStartTimezone);
 			ResetValue(main.editorControls.comboBoxEndTimezone);
+			ResetValue(main.editorControls.checkBoxDifferentEnd);
 
 			ResetValue(main.editorControls.checkBoxDeleteEditor);
 
@@ -88,6 +90,11 @@ namespace Bulk_Edit_Calendar_Events
 			ResetValue(main.editorControls.checkBoxGuestsEditor);
 			ResetValue(main.editorControls.comboBoxGuestsAddRemove);
 			ResetValue(main.editorControls.waterMarkTextBoxGuestEmails);
+
+			ResetValue(main.editorControls.checkBoxEditConferencing);
+			ResetValue(main.editorControls.comboBoxConferencingAddRemove);
+			ResetValue(main.editorControls.comboBoxConferencingType);
+			ResetValue(main.editorControls.checkBoxOverwriteExistingConferencing);
 		}
 
 		/// <summary>
@@ -158,6 +165,7 @@ namespace Bulk_Edit_Calendar_Events
 				RestoreValue(main.editorControls.numericUpDownStartTimePicker, Settings.Instance.ModalEditor.CopyMoveAmount);
 				RestoreValue(main.editorControls.comboBoxTimeTypePicker, Enums.GetEnumDisplay(Settings.Instance.ModalEditor.CopyMoveTimeType));
 				RestoreValue(main.editorControls.comboBoxEarlierLaterPicker, Enums.GetEnumDisplay(Settings.Instance.ModalEditor.CopyMoveDirection));
+				RestoreValue(main.editorControls.checkBoxStartTimeEditorRetainEndTime, Settings.Instance.ModalEditor.CopyMoveRetainEnd);
 
 				RestoreValue(main.editorControls.checkBoxDurationEditor, Settings.Instance.ModalEditor.DurationCheckbox);
 				RestoreValue(main.editorControls.comboBoxChangeDurationMethod, Enums.GetEnumDisplay(Settings.Instance.ModalEditor.DurationMethod));
@@ -192,6 +200,8 @@ namespace Bulk_Edit_Calendar_Events
 					RestoreValue(main.editorControls.comboBoxEndTimezone, Timezone.FromId(Settings.Instance.ModalEditor.EndTimezone));
 				}
 
+				RestoreValue(main.editorControls.checkBoxDifferentEnd, Settings.Instance.ModalEditor.UseDifferentEndTimezone);
+
 				RestoreValue(main.editorControls.checkBoxDeleteEditor, Settings.Instance.ModalEditor.DeleteCheckbox);
 
 				RestoreValue(main.editorControls.checkBoxRecurrenceEditor, Settings.Instance.ModalEditor.RecurrenceCheckbox);
@@ -225,6 +235,11 @@ namespace Bulk_Edit_Calendar_Events
 					main.editorControls.comboBoxColorSelector.SelectedIndex = 0;
 				else
 					main.editorControls.comboBoxColorSelector.SelectedItem = main.editorControls.comboBoxColorSelector.Items.Cast<Base.EventColor>().FirstOrDefault(p => p.Hex == Settings.Instance.ModalEditor.Color);
+
+				RestoreValue(main.editorControls.checkBoxEditConferencing, Settings.Instance.ModalEditor.ConferencingCheckbox);
+				RestoreValue(main.editorControls.comboBoxConferencingAddRemove, Enums.GetEnumDisplay(Settings.Instance.ModalEditor.ConferencingAddRemove));
+				RestoreValue(main.editorControls.comboBoxConferencingType, Enums.GetEnumDisplay(Settings.Instance.ModalEditor.ConferencingType));
+				RestoreValue(main.editorControls.checkBoxOverwriteExistingConferencing, Settings.Instance.ModalEditor.OverwriteExistingConferencing);
 			}
 		}
 
@@ -302,6 +317,7 @@ namespace Bulk_Edit_Calendar_Events
 			Settings.Instance.ModalEditor.CopyMoveAmount = (int)main.editorControls.numericUpDownStartTimePicker.Value;
 			Settings.Instance.ModalEditor.CopyMoveTimeType = Enums.GetEnumValue<TimeType>(main.editorControls.comboBoxTimeTypePicker.SelectedItem, true);
 			Settings.Instance.ModalEditor.CopyMoveDirection = Enums.GetEnumValue<EarlierLater>(main.editorControls.comboBoxEarlierLaterPicker.SelectedItem, true);
+			Settings.Instance.ModalEditor.CopyMoveRetainEnd = main.editorControls.checkBoxStartTimeEditorRetainEndTime.Checked;
 
 			Settings.Instance.ModalEditor.DurationCheckbox = main.editorControls.checkBoxDurationEditor.Checked;
 			Settings.Instance.ModalEditor.DurationMethod = Enums.GetEnumValue<ChangeDurationMethod>(main.editorControls.comboBoxChangeDurationMethod.SelectedItem, true);
@@ -326,6 +342,8 @@ namespace Bulk_Edit_Calendar_Events
 				Settings.Instance.ModalEditor.EndTimezone = "Default";
 			else
 				Settings.Instance.ModalEditor.EndTimezone = (main.editorControls.comboBoxEndTimezone.SelectedItem as Timezone)?.Id ?? "Default";
+
+			Settings.Instance.ModalEditor.UseDifferentEndTimezone = main.editorControls.checkBoxDifferentEnd.Checked;
 
 			Settings.Instance.ModalEditor.DeleteCheckbox = main.editorControls.checkBoxDeleteEditor.Checked;
 
@@ -359,6 +377,11 @@ namespace Bulk_Edit_Calendar_Events
 				Settings.Instance.ModalEditor.Color = null;
 			else
 				Settings.Instance.ModalEditor.Color = (main.editorControls.comboBoxColorSelector.SelectedItem as Base.EventColor).Hex;
+
+			Settings.Instance.ModalEditor.ConferencingCheckbox = main.editorControls.checkBoxEditConferencing.Checked;
+			Settings.Instance.ModalEditor.ConferencingAddRemove = Enums.GetEnumValue<AddRemove>(main.editorControls.comboBoxConferencingAddRemove.SelectedItem, true);
+			Settings.Instance.ModalEditor.ConferencingType = Enums.GetEnumValue<ConferencingType>(main.editorControls.comboBoxConferencingType.SelectedItem, true);
+			Settings.Instance.ModalEditor.OverwriteExistingConferencing = main.editorControls.checkBoxOverwriteExistingConferencing.Checked;
 		}
 	}
 }

@@ -372,8 +372,8 @@ namespace Bulk_Edit_Calendar_Events
                     modelWeekDictionary[DayOfWeek.Thursday] = modelWeek.Thursday.ArrayOfKeyValuePair.ToList();
                     modelWeekDictionary[DayOfWeek.Friday] = modelWeek.Friday.ArrayOfKeyValuePair.ToList();
                     modelWeekDictionary[DayOfWeek.Saturday] = modelWeek.Saturday.ArrayOfKeyValuePair.ToList();
-                    SyncDayLists();
                     ReorderListsByTime();
+                    SyncDayLists();
                     Logger.Log("Successfully imported a model week", nameof(ImportModelWeek), true);
                 }
                 catch (Exception ex)

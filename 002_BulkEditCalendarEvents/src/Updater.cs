@@ -63,7 +63,18 @@ namespace Bulk_Edit_Calendar_Events
 		{
 			Logger.Log("Successfully downloaded to " + tempFilePath, nameof(Updater), true);
 			Logger.Log("Launching new version...", nameof(Updater), true);
-			Process.Start(tempFilePath);
+			try
+			{
+				Process.Start(tempFilePath);
+			}
+			catch (Win32Exception ex)
+			{
+				// The installer cannot start (e.g. under mono): the error is reported as any other
+				// and the program goes on.
+				ExceptionHandling.DumpException(ex);
+				Close();
+				return;
+			}
 			Logger.Log("Exiting current version...", nameof(Updater), true);
 			Environment.Exit(0);
 		}

@@ -251,7 +251,7 @@ namespace Bulk_Edit_Calendar_Events_WPF
 				}
 				else
 				{
-					result = EventFunctions.RemoveReminders(curEvent, editorViewModel.ParentViewModel.SelectedCalendar, editorViewModel.ReminderType);
+					result = EventFunctions.RemoveReminders(curEvent, editorViewModel.ParentViewModel.SelectedCalendar, editorViewModel.RemoveRemindersType);
 				}
 				curEvent = result.ResultEvent;
 				return result;

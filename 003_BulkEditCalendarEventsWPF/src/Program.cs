@@ -30,8 +30,9 @@ namespace Bulk_Edit_Calendar_Events_WPF
             }
             catch (Exception exc)
             {
-                // Wait blocks so the dump is finished before Main returns and the process exits.
-                ExceptionHandling.DumpException(exc, false, null, true).Wait();
+                // An error on the UI thread ends the run here: it is dumped like any terminating
+                // error, and its crash path saved, before Main returns and the process exits.
+                CurrentDomain_UnhandledException(null, new UnhandledExceptionEventArgs(exc, true));
             }
         }
 

@@ -28,7 +28,7 @@ namespace Base.Tests
         // The stored events of a calendar that are not cancelled, as "summary@start instant"
         private string[] Stored(string calendarId) => JsonNode.Parse(File.ReadAllText(server.DataFile))["events"][calendarId].AsArray()
             .Where(e => (string)e["status"] != "cancelled")
-            .Select(e => (string)e["summary"] + "@" + DateTimeOffset.Parse((string)e["start"]["dateTime"]).UtcDateTime.ToString("s"))
+            .Select(e => (string)e["summary"] + "@" + DateTimeOffset.Parse((string)e["start"]["dateTime"] ?? (string)e["start"]["date"]).UtcDateTime.ToString("s"))
             .OrderBy(s => s).ToArray();
 
         [Fact]

@@ -23,6 +23,7 @@ namespace NewUI.Tests
             var home = Path.Combine(Path.GetTempPath(), "bece-newui-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(home);
             Environment.SetEnvironmentVariable("HOME", home);
+            Base.CommonBase.CheckRequiredDirectoriesExist();
         }
 
         public static AppBuilder BuildAvaloniaApp() => AppBuilder.Configure<Bulk_Edit_Calendar_Events_WPF.App>()

@@ -228,8 +228,9 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
             bool successfulPayment = await Stripe.MakeStripePayment(CardNumber, Convert.ToInt32(ExpirationMonth), Convert.ToInt32(ExpirationYear), CVC, PaymentAmount);
             if (successfulPayment)
             {
-                // A successful payment stops the dialog from being shown again.
-                Settings.Instance.ShowDonationWindow = false;
+                // A successful payment stops the dialog from being shown again: the window's
+                // Closing saves ShowDonationWindow from DontShowAgain.
+                DontShowAgain = true;
                 CloseDialog(BECEDialogResult.None);
             }
         }

@@ -193,9 +193,9 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
 			// previous one.
 			ParentViewModel.DeselectAllEvents();
 
-			string title = TitleFilter;
-			string location = LocationFilter;
-			string description = DescriptionFilter;
+			string title = UseTitleFilter ? TitleFilter : null;
+			string location = UseLocationFilter ? LocationFilter : null;
+			string description = UseDescriptionFilter ? DescriptionFilter : null;
 			var today = DateTime.Now;
 			// Keeps only the hour and minute on today's date, with seconds set to zero, so later
 			// tests compare TimeOfDay alone. For example, 09:30:45 on any date becomes 09:30:00.

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Threading.Tasks;
 
 namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
 {
@@ -95,6 +96,64 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
                         ResultingEventDates.Add(new Occurrence(week.StartDate.AddDays((int)day.Key).Add(new TimeSpan(time.DateTime.Hour, time.DateTime.Minute, 0)), time.IsAllDay));
 
             CloseDialog?.Invoke(BECEDialogResult.OK);
+        }
+
+        /// <summary>
+        /// Supplied by the view: asks for an XML file to save to (true) or to open (false), and
+        /// gives null when the user cancels.
+        /// </summary>
+        public Func<bool, Task<string>> ChooseXmlFile { get; set; }
+
+        /// <summary>
+        /// Writes the day lists in the classic program's model-week XML (time / all-day pairs).
+        /// </summary>
+        public async Task ExportModelWeek()
+        {
+            string path = await ChooseXmlFile(true);
+            if (path == null)
+                return;
+
+            Base.ModelWeek.Times ToTimes(DayOfWeek day) => new Base.ModelWeek.Times { ArrayOfKeyValuePair = days[day].Select(t => new SerializableKeyValuePair<DateTime, bool>(t.DateTime, t.IsAllDay)).ToList() };
+            try
+            {
+                FileUtils.SerializeXML(path, new Base.ModelWeek
+                {
+                    Sunday = ToTimes(DayOfWeek.Sunday), Monday = ToTimes(DayOfWeek.Monday), Tuesday = ToTimes(DayOfWeek.Tuesday), Wednesday = ToTimes(DayOfWeek.Wednesday),
+                    Thursday = ToTimes(DayOfWeek.Thursday), Friday = ToTimes(DayOfWeek.Friday), Saturday = ToTimes(DayOfWeek.Saturday)
+                });
+                Logger.Log("Successfully exported a model week", nameof(ExportModelWeek), true);
+            }
+            catch (Exception ex)
+            {
+                Logger.Log("There was a problem exporting a model week: " + ex.Message + " (" + path + ")", nameof(ExportModelWeek), true);
+            }
+        }
+
+        /// <summary>
+        /// Replaces every day list with the file's entries, all-day first, then by time.
+        /// </summary>
+        public async Task ImportModelWeek()
+        {
+            string path = await ChooseXmlFile(false);
+            if (path == null)
+                return;
+
+            try
+            {
+                Base.ModelWeek modelWeek = FileUtils.DeserializeXML<Base.ModelWeek>(path);
+                Base.ModelWeek.Times[] weekTimes = { modelWeek.Sunday, modelWeek.Monday, modelWeek.Tuesday, modelWeek.Wednesday, modelWeek.Thursday, modelWeek.Friday, modelWeek.Saturday };
+                foreach (var day in days)
+                {
+                    day.Value.Clear();
+                    foreach (var pair in weekTimes[(int)day.Key].ArrayOfKeyValuePair.OrderBy(p => !p.Value).ThenBy(p => p.Key.TimeOfDay))
+                        day.Value.Add(new Time(pair.Key, pair.Value));
+                }
+                Logger.Log("Successfully imported a model week", nameof(ImportModelWeek), true);
+            }
+            catch (Exception ex)
+            {
+                Logger.Log("There was a problem importing a model week: " + ex.Message + " (" + path + ")", nameof(ImportModelWeek), true);
+            }
         }
 
         public void Cancel()

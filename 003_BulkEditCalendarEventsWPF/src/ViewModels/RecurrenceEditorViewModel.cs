@@ -46,6 +46,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
         /// </summary>
         public RecurrenceEditorViewModel(string RRULEOverride = "", MonthRepeat monthRepeat = MonthRepeat.ByDayOfMonth)
         {
+            MonthRepeat = monthRepeat;
             if (!string.IsNullOrEmpty(RRULEOverride))
             {
                 Pattern = new RecurrencePattern(RRULEOverride);

@@ -378,8 +378,8 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
 
 		/// <summary>
 		/// Order matters. DoAnalytics and the theme check compare against Settings.Instance, so
-		/// they must run before the values below overwrite it. Theme handlers are invoked while
-		/// Settings.Instance still holds the old theme.
+		/// they must run before the values below overwrite it. The new theme is stored before the
+		/// theme handlers run, because they read it from Settings.Instance.
 		/// </summary>
 		public void Save()
 		{
@@ -389,6 +389,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
 
 			if (Settings.Instance.ApplicationTheme != ApplicationTheme)
 			{
+				Settings.Instance.ApplicationTheme = ApplicationTheme;
 				ThemeManager.OnThemeUpdated?.Invoke();
 			}
 
@@ -404,8 +405,8 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
 			Settings.Instance.UseRegexAsPatternReplace = UseRegexForPatternReplace;
 			Settings.Instance.TriggerDefaultButtonWithEnter = TriggerDefaultButtonWithEnter;
 			Settings.Instance.MaxRetries = RetryTimes;
-			// Derived from the retry count, so 5 retries gives a limit of 500.
-			GCalAPIHelper.Instance.MaximumBackoffDuration = Settings.Instance.MaxRetries * 100;
+			// Derived from the retry count as at start-up, so 5 retries gives a limit of 5000.
+			GCalAPIHelper.Instance.MaximumBackoffDuration = Settings.Instance.MaxRetries * 1000;
 			Settings.Instance.AdjustRecurrenceEndWithEventMove = AdjustRecurrenceEndWithEventMove;
 			Settings.Instance.ShowColorNames = ShowColorNames;
 			Settings.SaveSettings();

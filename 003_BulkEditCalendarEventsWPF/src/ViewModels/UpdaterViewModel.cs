@@ -99,7 +99,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
             {
                 System.Diagnostics.Process.Start(tempFilePath);
             }
-            else
+            else if (System.Runtime.InteropServices.RuntimeInformation.IsOSPlatform(System.Runtime.InteropServices.OSPlatform.OSX))
             {
                 System.Diagnostics.Process.Start("/usr/bin/hdiutil", "attach \"" + tempFilePath + "\"");
                 System.Threading.Thread.Sleep(TimeSpan.FromSeconds(3));
