@@ -316,10 +316,15 @@ namespace Bulk_Edit_Calendar_Events
             if (Directory.Exists(CommonBase.CredentialsDirectory))
             {
                 // The folder is deleted recursively, taking every stored credential file with it.
-                // The restart follows so the program starts again without them.
+                // The restart follows so the program starts again without them. The empty folder
+                // is made again, because Program.Main hands a start with a missing folder over to
+                // the new UI.
                 Directory.Delete(CommonBase.CredentialsDirectory, true);
+                Directory.CreateDirectory(CommonBase.CredentialsDirectory);
                 CommonBase.DialogManager.Show("Account successfully disconnected. The program will now restart in order to put these changes into effect");
                 Application.Restart();
+                // Under mono, Restart closes the windows but leaves this process running.
+                Environment.Exit(0);
             }
         }
 

@@ -11,9 +11,9 @@ namespace Bulk_Edit_Calendar_Events_WPF
 
         public static Screenshot TakeScreenshot(Window window)
         {
-            // Width and Height are truncated to whole pixels at the window's logical size, so
-            // 800.7 becomes 800.
-            var rtb = new RenderTargetBitmap(new PixelSize((int)window.Width, (int)window.Height));
+            // The bounds are truncated to whole pixels at the window's logical size, so 800.7
+            // becomes 800. Width and Height are unset (NaN) on a window sized to its content.
+            var rtb = new RenderTargetBitmap(new PixelSize((int)window.Bounds.Width, (int)window.Bounds.Height));
             rtb.Render(window);
 
             return new Screenshot()

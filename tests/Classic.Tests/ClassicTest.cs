@@ -70,7 +70,11 @@ namespace Classic.Tests
 
 		protected ClassicTest()
 		{
+			// Each test starts from the default settings.
+			File.Delete(Path.Combine(CommonBase.UserSettings, "Settings.xml"));
 			Settings.ReadSettings();
+			// The remembered tab values are shared objects that outlive a Settings instance.
+			Settings.Instance.ModalSearch.UseModalSearch = Settings.Instance.ModalFilter.UseModalFilter = Settings.Instance.ModalEditor.UseModalEditor = false;
 			Settings.Instance.ShowDonationWindow = false;
 			Settings.Instance.ShowRecurringEventEditAlert = false;
 			Settings.OnSettingsUpdated = null;

@@ -343,12 +343,12 @@ namespace Classic.Tests
 			Connect();
 			Filter("dentist");
 			Click(Main, "pictureBoxExportEvents_Click");
-			var json = File.ReadAllText(Directory.GetFiles(CommonBase.LogDirectory, "Exported Events*.json").Single());
+			var json = File.ReadAllText(Directory.GetFiles(CommonBase.LogDirectory, "Exported Events*.json").Max());
 			Assert.Contains("dentist1210", json);
 			Assert.DoesNotContain("projectreview1215", json);
 
 			Click(Main, "pictureBoxExportLog_Click");
-			Assert.Contains("Number of events found: 11", File.ReadAllText(Directory.GetFiles(CommonBase.LogDirectory, "Log (*.log").Last()));
+			Assert.Contains("Number of events found: 11", File.ReadAllText(Directory.GetFiles(CommonBase.LogDirectory, "Log (*.log").Max()));
 
 			// Opening the PDF needs a desktop viewer; writing it is the program's part.
 			try { Click(Main, "pictureBoxHelp_Click"); } catch (System.Reflection.TargetInvocationException) { }

@@ -49,6 +49,7 @@ namespace NewUI.Tests
             await week.ExportModelWeek();
             week.RemoveTime(week.TuesdayTimes[0]);
             await week.ImportModelWeek();
+            File.Delete(xml);
             Assert.Equal("2:00 PM", Assert.Single(week.TuesdayTimes).ToString());
             week.Ok();
             await opening;
