@@ -146,5 +146,28 @@ namespace NewUI.Tests
             Assert.Equal("Dentist (stale copy)", Editor.Title);
             Editor.RememberSettings = false;
         }
+
+        [AvaloniaFact]
+        public async Task Editor_RemembersRecurrenceRule()
+        {
+            await StartAsync(new EditorTab(), m => m.EditorTabVM);
+            Editor.UseRecurrenceEditor = true;
+            Task opening = Editor.OpenRecurrenceEditor();
+            var recurrence = (RecurrenceEditorViewModel)Assert.Single(Host.OwnedWindows).DataContext;
+            recurrence.RepeatMethod = RepeatMethod.Weekly;
+            recurrence.EventWeekdays = true;
+            recurrence.Ok();
+            await opening;
+
+            // Reset with remembered values builds the editor from the saved rule, as a restart does.
+            Editor.RememberSettings = true;
+            Editor.SaveModal();
+            Click("Reset");
+            Editor.RememberSettings = false;
+            Assert.Equal("RRULE:FREQ=WEEKLY;BYDAY={DayOfWeek};", Editor.RecurrenceEditorViewModel.RRULE);
+            Assert.Equal(RepeatMethod.Weekly, Editor.RecurrenceEditorViewModel.RepeatMethod);
+            Assert.True(Editor.RecurrenceEditorViewModel.EventWeekdays);
+            Assert.Equal(1, Editor.RecurrenceEditorViewModel.RecurrenceEndCount);
+        }
     }
 }

@@ -41,16 +41,19 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
         public RecurrencePattern Pattern { get; set; } = new RecurrencePattern();
 
         /// <summary>
-        /// A non-empty RRULEOverride is parsed and shown in the UI. With an empty or null one,
-        /// every field keeps its default.
+        /// RRULEOverride becomes RRULE, as if OK had given it. A non-empty one is also parsed and
+        /// shown in the UI. With an empty or null one, every field keeps its default.
         /// </summary>
         public RecurrenceEditorViewModel(string RRULEOverride = "", MonthRepeat monthRepeat = MonthRepeat.ByDayOfMonth)
         {
+            RRULE = RRULEOverride;
             MonthRepeat = monthRepeat;
             if (!string.IsNullOrEmpty(RRULEOverride))
             {
                 Pattern = new RecurrencePattern(RRULEOverride);
                 UpdateUIWithRecurrencePattern(Pattern);
+                // The pattern drops the placeholder, so the text tells whether it was chosen.
+                EventWeekdays = RepeatMethod == RepeatMethod.Weekly && RRULEOverride.Contains(DAYOFWEEK_VARIABLE);
             }
         }
 
@@ -464,6 +467,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
 
             if (pattern.Frequency == FrequencyType.Weekly)
             {
+                RepeatMethod = RepeatMethod.Weekly;
                 Sunday =    pattern.ByDay.Any(d => d.DayOfWeek == DayOfWeek.Sunday);
                 Monday =    pattern.ByDay.Any(d => d.DayOfWeek == DayOfWeek.Monday);
                 Tuesday =   pattern.ByDay.Any(d => d.DayOfWeek == DayOfWeek.Tuesday);
@@ -479,11 +483,18 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
             {
                 RepeatMethod = RepeatMethod.DoesNotRepeat;
             }
+            else
+            {
+                RepeatMethod = pattern.Frequency == FrequencyType.Daily ? RepeatMethod.Daily :
+                    pattern.Frequency == FrequencyType.Monthly ? RepeatMethod.Monthly : RepeatMethod.Yearly;
+            }
             
-            // Both values are copied as they are, even when unset. GetRecurrenceEnd decides which
-            // one is in effect.
-            RecurrenceEndCount = pattern.Count;
-            RecurrenceEndDate = pattern.Until;
+            // An unset value keeps its default, so choosing that end later starts from 1 or today.
+            // GetRecurrenceEnd decides which one is in effect. UNTIL is UTC and shown local.
+            if (pattern.Count != int.MinValue)
+                RecurrenceEndCount = pattern.Count;
+            if (pattern.Until != DateTime.MinValue)
+                RecurrenceEndDate = pattern.Until.ToLocalTime();
 
             RecurrenceEnd = GetRecurrenceEnd(pattern);
         }
