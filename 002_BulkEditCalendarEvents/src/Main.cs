@@ -243,13 +243,14 @@ namespace Bulk_Edit_Calendar_Events
 
         private void AppendTextToLogBoxWithColor(string text, Color color)
         {
-            // An empty selection at the end makes SelectionColor apply to the text appended next.
-            // The color is then reset so that plain AppendText calls use the default color.
-            richTextBoxLog.SelectionStart = richTextBoxLog.TextLength;
-            richTextBoxLog.SelectionLength = 0;
-
-            richTextBoxLog.SelectionColor = color;
+            // The appended text is selected and colored afterwards: mono's RichTextBox gives text
+            // appended after an empty selection the color of the text before it. The color is
+            // then reset so that plain AppendText calls use the default color.
+            var start = richTextBoxLog.TextLength;
             richTextBoxLog.AppendText(text);
+            richTextBoxLog.Select(start, text.Length);
+            richTextBoxLog.SelectionColor = color;
+            richTextBoxLog.Select(richTextBoxLog.TextLength, 0);
             richTextBoxLog.SelectionColor = richTextBoxLog.ForeColor;
         }
 
@@ -1469,11 +1470,11 @@ namespace Bulk_Edit_Calendar_Events
                         continue;
 
                     // All-day events count as 24 * 60 = 1440 minutes. Timed events count as End
-                    // minus Start; for example, 09:00 to 10:30 gives 90. The match must equal the
-                    // filter value exactly.
+                    // minus Start; for example, 09:00 to 10:30 gives 90. Unless all-day is chosen
+                    // (which disables the minutes box), the match must equal the filter value exactly.
                     var duration = currentEvent.IsAllDay() ? 24 * 60 : (currentEvent.End.DateTime.Value - currentEvent.Start.DateTime.Value).TotalMinutes;
 
-                    if (duration != (double)numericUpDownDurationFilter.Value)
+                    if (!checkBoxAllDayFilter.Checked && duration != (double)numericUpDownDurationFilter.Value)
                         continue;
                 }
                 #endregion

@@ -138,7 +138,7 @@ namespace Classic.Tests
 		public void BulkEdit_TextSections_ThenUndoRestoresTheServer()
 		{
 			Connect();
-			Filter("dentist project");
+			Filter("project planning");
 			Editor.checkBoxTitleEditor.Checked = Editor.checkBoxLocationEditor.Checked = Editor.checkBoxDescriptionEditor.Checked = true;
 			Editor.waterMarkTextBoxTitleEditor.Text = " (moved)";
 			Pick(Editor.comboBoxTitleAppendReplace, "Append to...");
@@ -155,14 +155,14 @@ namespace Classic.Tests
 			Assert.Equal("Project review (moved)", review.Summary);
 			Assert.Equal("Room 9", review.Location);
 			Assert.Equal("Review the Q4 milestones and the 7.0 release plan.", review.Description);
-			Assert.Equal("Dentist appointment (moved)", Get("dentist1210").Summary);
+			Assert.Equal("New Year planning (moved)", Get("newyearplanning").Summary);
 
 			Click(Main, "buttonUndoEdit_Click");
 			review = Get("projectreview1215");
 			Assert.Equal("Project review", review.Summary);
 			Assert.Equal("Conference room A", review.Location);
 			Assert.Equal("Review the Q4 milestones and the 6.2 release plan.", review.Description);
-			Assert.Equal("Smile Dental, 12 Main St", Get("dentist1210").Location);
+			Assert.Null(Get("newyearplanning").Location);
 		}
 
 		[Fact]

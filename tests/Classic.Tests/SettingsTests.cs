@@ -48,7 +48,7 @@ namespace Classic.Tests
 			F<NumericUpDown>(window, "numericUpDownMaxRetries").Value = 7;
 			Click(window, "buttonSave_Click");
 
-			Assert.False(Main.tabControl.TabPages.Contains(Main.tabPageCreator));
+			Assert.False(F<TabControl>(Main, "tabControl").TabPages.Contains(F<TabPage>(Main, "tabPageCreator")));
 			Assert.Equal(7000, GCalAPIHelper.Instance.MaximumBackoffDuration);
 			Logger.LogFilePath = Path.Combine(CommonBase.LogDirectory, "continuous.log");
 			Logger.Log("written at once");
@@ -72,7 +72,7 @@ namespace Classic.Tests
 			string url = null;
 			CommonBase.RunUpdater = u => url = u;
 			var version = CommonBase.ApplicationVersion;
-			CommonBase.ApplicationVersion = new VersionInfo("6.1");
+			CommonBase.ApplicationVersion = new VersionInfo("6.0");
 			try
 			{
 				Click(new SettingsWindow(), "buttonCheckUpdate_Click");
@@ -82,7 +82,7 @@ namespace Classic.Tests
 			{
 				CommonBase.ApplicationVersion = version;
 			}
-			Assert.Equal(Server.BaseUrl + "/downloads/BulkEditCalendarEvents-6.2.zip", url);
+			Assert.Equal(Server.BaseUrl + "/downloads/BulkEditCalendarEvents-6.1.zip", url);
 
 			var updater = new Updater(url);
 			Assert.True(Settings.Instance.Updating);
