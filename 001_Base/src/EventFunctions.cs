@@ -142,11 +142,11 @@ namespace Base
                     // catch that and leave the event unchanged.
                     if (Settings.Instance.UseRegexAsPatternReplace)
                     {
-                        outputText = Regex.Replace(oldText, pattern, newText);
+                        outputText = Regex.Replace(oldText ?? "", pattern, newText);
                     }
                     else
                     {
-                        outputText = oldText.Replace(pattern, newText);
+                        outputText = (oldText ?? "").Replace(pattern, newText);
                     }
                     break;
 

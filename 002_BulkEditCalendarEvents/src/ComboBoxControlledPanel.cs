@@ -21,7 +21,12 @@ namespace Bulk_Edit_Calendar_Events
             {
                 boundComboBox = value;
                 if (boundComboBox != null && !this.DesignMode)
+                {
                     boundComboBox.SelectedIndexChanged += BoundComboBox_SelectedIndexChanged;
+                    // A choice made before the box has a handle (restored settings) is shown
+                    // once it has one.
+                    boundComboBox.HandleCreated += BoundComboBox_SelectedIndexChanged;
+                }
             }
         }
 

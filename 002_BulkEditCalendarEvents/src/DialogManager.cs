@@ -50,7 +50,7 @@ namespace Bulk_Edit_Calendar_Events
 			using (var dialog = new Form { Text = args.Title, FormBorderStyle = FormBorderStyle.FixedDialog, MaximizeBox = false, MinimizeBox = false, ShowInTaskbar = false, StartPosition = FormStartPosition.CenterParent })
 			{
 				var textSize = TextRenderer.MeasureText(args.Message ?? "", dialog.Font, new Size(400, 0), TextFormatFlags.WordBreak);
-				var label = new Label { Text = args.Message, Location = new Point(12, 12), Size = new Size(Math.Max(textSize.Width, 220), textSize.Height) };
+				var label = new Label { Text = args.Message, UseMnemonic = false, Location = new Point(12, 12), Size = new Size(Math.Max(textSize.Width, 220), textSize.Height) };
 				int y = label.Bottom + 12;
 				var dontShowAgain = new CheckBox { Text = "Don't show again", AutoSize = true, Location = new Point(12, y), Visible = args.IsDontShowAgainVisible };
 				if (args.IsDontShowAgainVisible) y += 28;

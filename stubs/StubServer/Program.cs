@@ -190,11 +190,18 @@ app.MapDelete("/calendar/v3/calendars/{calendarId}/events/{eventId}", (string ca
 			return Forbidden();
 		if (Stale(req, old))
 			return Error(412, "conditionNotMet", "Precondition Failed");
+		// As at Google, a deleted event stays, cancelled (GET still returns it; lists leave it out).
 		// A series goes with its exceptions; one instance is kept as a cancelled exception.
 		var events = Events(cal);
-		foreach (var e in events.Where(e => (string)e["id"] == eventId || (string)e["recurringEventId"] == eventId).ToList())
+		bool instance = !string.IsNullOrEmpty((string)old["recurringEventId"]);
+		foreach (var e in events.Where(e => (string)e["recurringEventId"] == eventId || (instance && (string)e["id"] == eventId)).ToList())
 			events.Remove(e);
-		if (!string.IsNullOrEmpty((string)old["recurringEventId"]))
+		if (!instance)
+		{
+			old["status"] = "cancelled";
+			old["etag"] = NewEtag();
+		}
+		else
 			events.Add(new JsonObject
 			{
 				["kind"] = "calendar#event",

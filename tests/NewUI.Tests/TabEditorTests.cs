@@ -123,7 +123,7 @@ namespace NewUI.Tests
             Editor.UseDeleteEditor = true;
             await EditAsync();
             Assert.Contains(Dialogs.Messages, m => m == "You are about to delete events! Are you sure?");
-            Assert.Null(Stored("newyearplanning"));
+            Assert.Equal("cancelled", (string)Stored("newyearplanning")["status"]);
 
             // An event changed on the server since the search (412) is fetched again and edited.
             Click("Reset");

@@ -223,15 +223,16 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
 					eventDescription = eventDescription?.ToUpper();
 				}
 
-				// Duration must equal the value exactly, in whole minutes. An event from 10:00 to
-				// 11:30 matches only 90. AllDayFilter is checked only inside this block.
+				// Duration must equal the value exactly, in whole minutes, unless all-day events are
+				// asked for. An event from 10:00 to 11:30 matches only 90. AllDayFilter is checked
+				// only inside this block.
 				if (UseDurationFilter)
 				{
 					if (AllDayFilter && !currentEvent.IsAllDay())
 						continue;
 
 					double minutes = currentEvent.Duration().TotalMinutes;
-					if (minutes != DurationMinutesFilter)
+					if (!AllDayFilter && minutes != DurationMinutesFilter)
 						continue;
 				}
 
