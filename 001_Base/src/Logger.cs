@@ -2,7 +2,6 @@ using Google.Apis.Calendar.v3.Data;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
 using System.Text;
 using System.Threading;
 
@@ -22,7 +21,6 @@ namespace Base
         private const string ColorEnd = "]]";
 
         private static readonly object sync = new object();
-        private static readonly object fileSync = new object();
         private static readonly StringBuilder logContents = new StringBuilder();
         private static int errorCount;
         private static int warningCount;
@@ -133,8 +131,7 @@ namespace Base
             string contents = LogContents;
             if (!string.IsNullOrEmpty(LogFilePath))
             {
-                lock (fileSync)
-                    File.WriteAllText(LogFilePath, contents);
+                FileUtils.Write(LogFilePath, contents);
             }
             UpdateLogBox?.Invoke(contents);
         }

@@ -8,7 +8,7 @@ namespace Base
     /// (also in JSON).
     /// </summary>
     [JsonConverter(typeof(VersionInfoJsonConverter))]
-    public class VersionInfo : IComparable<VersionInfo>
+    public class VersionInfo
     {
         private readonly string text;
         private readonly Version version;
@@ -19,34 +19,13 @@ namespace Base
             version = new Version(this.text.Contains(".") ? this.text : this.text + ".0");
         }
 
-        public int CompareTo(VersionInfo other)
-        {
-            return other is null ? 1 : version.CompareTo(other.version);
-        }
-
-        public override bool Equals(object obj)
-        {
-            return obj is VersionInfo other && version.Equals(other.version);
-        }
-
-        public override int GetHashCode()
-        {
-            return version.GetHashCode();
-        }
-
         public override string ToString()
         {
             return text;
         }
 
-        public static bool operator ==(VersionInfo a, VersionInfo b) => a is null ? b is null : a.Equals(b);
-        public static bool operator !=(VersionInfo a, VersionInfo b) => !(a == b);
-        public static bool operator <(VersionInfo a, VersionInfo b) => Comparer(a, b) < 0;
-        public static bool operator >(VersionInfo a, VersionInfo b) => Comparer(a, b) > 0;
-        public static bool operator <=(VersionInfo a, VersionInfo b) => Comparer(a, b) <= 0;
-        public static bool operator >=(VersionInfo a, VersionInfo b) => Comparer(a, b) >= 0;
-
-        private static int Comparer(VersionInfo a, VersionInfo b) => a is null ? (b is null ? 0 : -1) : a.CompareTo(b);
+        public static bool operator <(VersionInfo a, VersionInfo b) => a.version < b.version;
+        public static bool operator >(VersionInfo a, VersionInfo b) => a.version > b.version;
 
         private class VersionInfoJsonConverter : JsonConverter<VersionInfo>
         {

@@ -41,11 +41,6 @@ namespace Bulk_Edit_Calendar_Events
 
 		public Task<BECEDialogResult> Show(ShowDialogArgs args)
 		{
-			return Task.FromResult(ShowDialog(args));
-		}
-
-		private BECEDialogResult ShowDialog(ShowDialogArgs args)
-		{
 			var result = BECEDialogResult.None;
 			using (var dialog = new Form { Text = args.Title, FormBorderStyle = FormBorderStyle.FixedDialog, MaximizeBox = false, MinimizeBox = false, ShowInTaskbar = false, StartPosition = FormStartPosition.CenterParent })
 			{
@@ -67,7 +62,7 @@ namespace Bulk_Edit_Calendar_Events
 				if (args.IsDontShowAgainVisible)
 					args.DontShowAgainSet?.Invoke(dontShowAgain.Checked);
 			}
-			return result;
+			return Task.FromResult(result);
 		}
 
 		/// <summary>

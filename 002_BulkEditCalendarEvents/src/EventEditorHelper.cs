@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using Base;
 using Google.Apis.Calendar.v3.Data;

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -59,7 +58,7 @@ namespace Bulk_Edit_Calendar_Events
 			using (new CursorScoped(cursor => Cursor.Current = cursor))
 			{
 				var type = (BugOrFeature)comboBoxType.SelectedIndex;
-				var attachments = new List<string>(CommonBase.GetFilesFromFolder(string.IsNullOrEmpty(dumpedFilesFolder) ? ExceptionHandling.DumpFiles("Report Files") : dumpedFilesFolder));
+				var attachments = CommonBase.GetFilesFromFolder(string.IsNullOrEmpty(dumpedFilesFolder) ? ExceptionHandling.DumpFiles("Report Files") : dumpedFilesFolder);
 				string subject = (type == BugOrFeature.Bug ? "Bug Report" : "Feature Request") + " by " + textBoxName.Text;
 				string ticketURL = FreshDesk.SubmitTicket(type, textBoxName.Text, textBoxEmail.Text, subject, (CommonBase.GetUserDataString(relatedException) + "\n\n" + textBoxDescription.Text).Replace("\n", "<br>"), attachments);
 				if (ticketURL != null)

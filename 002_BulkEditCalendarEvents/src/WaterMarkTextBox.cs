@@ -12,6 +12,11 @@ namespace Bulk_Edit_Calendar_Events
 		private string waterMarkText = "";
 		private Color waterMarkColor = Color.Gray;
 
+		public WaterMarkTextBox()
+		{
+			WaterMark.RepaintOnChange(this);
+		}
+
 		public string WaterMarkText
 		{
 			get { return waterMarkText; }
@@ -31,24 +36,6 @@ namespace Bulk_Edit_Calendar_Events
 			if (m.Msg == 0x000F)
 				WaterMark.Draw(this, waterMarkText, waterMarkColor, Multiline ? TextFormatFlags.WordBreak : TextFormatFlags.SingleLine);
 		}
-
-		protected override void OnTextChanged(System.EventArgs e)
-		{
-			base.OnTextChanged(e);
-			Invalidate();
-		}
-
-		protected override void OnEnter(System.EventArgs e)
-		{
-			base.OnEnter(e);
-			Invalidate();
-		}
-
-		protected override void OnLeave(System.EventArgs e)
-		{
-			base.OnLeave(e);
-			Invalidate();
-		}
 	}
 
 	/// <summary>
@@ -58,6 +45,11 @@ namespace Bulk_Edit_Calendar_Events
 	{
 		private string waterMarkText = "";
 		private Color waterMarkColor = Color.Gray;
+
+		public WaterMarkRichTextBox()
+		{
+			WaterMark.RepaintOnChange(this);
+		}
 
 		public string WaterMarkText
 		{
@@ -77,28 +69,21 @@ namespace Bulk_Edit_Calendar_Events
 			if (m.Msg == 0x000F)
 				WaterMark.Draw(this, waterMarkText, waterMarkColor, TextFormatFlags.WordBreak);
 		}
-
-		protected override void OnTextChanged(System.EventArgs e)
-		{
-			base.OnTextChanged(e);
-			Invalidate();
-		}
-
-		protected override void OnEnter(System.EventArgs e)
-		{
-			base.OnEnter(e);
-			Invalidate();
-		}
-
-		protected override void OnLeave(System.EventArgs e)
-		{
-			base.OnLeave(e);
-			Invalidate();
-		}
 	}
 
 	internal static class WaterMark
 	{
+		/// <summary>
+		/// The watermark shows or hides when the text or the focus changes.
+		/// </summary>
+		public static void RepaintOnChange(TextBoxBase box)
+		{
+			System.EventHandler repaint = (sender, e) => box.Invalidate();
+			box.TextChanged += repaint;
+			box.Enter += repaint;
+			box.Leave += repaint;
+		}
+
 		public static void Draw(TextBoxBase box, string text, Color color, TextFormatFlags flags)
 		{
 			if (box.TextLength > 0 || box.Focused || string.IsNullOrEmpty(text))

@@ -291,14 +291,11 @@ app.MapGet("/downloads/{file}", (string file) =>
 
 app.MapPost("/1/cards", async (HttpRequest req) =>
 {
-	var form = req.HasFormContentType ? await req.ReadFormAsync() : null;
+	var form = await req.ReadFormAsync();
 	var card = new JsonObject { ["id"] = Convert.ToHexString(RandomNumberGenerator.GetBytes(12)).ToLowerInvariant() };
 	foreach (var key in new[] { "name", "desc", "idList" })
-	{
-		string value = form != null && form.ContainsKey(key) ? form[key] : req.Query[key];
-		if (value != null)
-			card[key] = value;
-	}
+		if (form.ContainsKey(key))
+			card[key] = form[key].ToString();
 	card["createdAt"] = Now();
 	lock (gate)
 	{

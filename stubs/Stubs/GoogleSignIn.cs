@@ -9,14 +9,10 @@ namespace Google.Apis.Auth.OAuth2
 {
     public class UserCredential
     {
-        public string UserId { get; set; }
-
         /// <summary>
         /// Sent as the bearer token of every Calendar request.
         /// </summary>
         public string AccessToken { get; set; }
-
-        public DateTime IssuedUtc { get; set; }
     }
 
     public static class GoogleSignIn
@@ -31,7 +27,7 @@ namespace Google.Apis.Auth.OAuth2
             var credential = await store.GetAsync<UserCredential>(user).ConfigureAwait(false);
             if (credential == null)
             {
-                credential = new UserCredential { UserId = user, AccessToken = Guid.NewGuid().ToString("N"), IssuedUtc = DateTime.UtcNow };
+                credential = new UserCredential { AccessToken = Guid.NewGuid().ToString("N") };
                 await store.StoreAsync(user, credential).ConfigureAwait(false);
             }
             return credential;

@@ -74,11 +74,6 @@ namespace Base.Tests
                 time.Value = ((DateTimeOffset)time.Value).UtcDateTime.ToString("yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture);
             return token.ToString(Formatting.None);
         }
-
-        /// <summary>
-        /// The event as fetched again from the server.
-        /// </summary>
-        public static Event Fetch(Event e) => JsonConvert.DeserializeObject<Event>(JsonConvert.SerializeObject(e));
     }
 
     internal class FakeDialogs : IDialogManager

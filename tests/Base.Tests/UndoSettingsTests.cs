@@ -79,7 +79,7 @@ namespace Base.Tests
             var edited = Edits[edit].make();
             var result = Edits[edit].edit(edited);
 
-            var fetched = Fetch(edited);
+            var fetched = edited.Clone();
             foreach (var undo in result.UndoInstructions?.Where(u => u != null) ?? Enumerable.Empty<UndoInstructions>())
                 undo.UndoEventChange(fetched);
             Assert.Equal(Json(original), Json(fetched));

@@ -11,7 +11,6 @@ using Xunit;
 
 namespace Classic.Tests
 {
-	[Collection("Classic")]
 	public class CrashTests : ClassicTest
 	{
 		[Fact]

@@ -13,7 +13,6 @@ namespace Classic.Tests
 	/// <summary>
 	/// The bug/feature report form, which files a ticket with attachments on the stub server.
 	/// </summary>
-	[Collection("Classic")]
 	public class ReportTests : ClassicTest
 	{
 		private JToken[] Tickets => JObject.Parse(File.ReadAllText(Server.DataFile))["tickets"].ToArray();

@@ -13,7 +13,6 @@ namespace Classic.Tests
 	/// <summary>
 	/// The Settings window, updates, the donation window and the licence-key start.
 	/// </summary>
-	[Collection("Classic")]
 	public class SettingsTests : ClassicTest
 	{
 		/// <summary>

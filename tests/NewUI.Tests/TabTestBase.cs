@@ -65,15 +65,7 @@ namespace NewUI.Tests
         protected T Find<T>(Func<T, bool> match = null) where T : Control
             => Host.GetVisualDescendants().OfType<T>().First(c => match == null || match(c));
 
-        /// <summary>
-        /// Runs a view button's command, as a click does.
-        /// </summary>
-        protected void Click(string content)
-        {
-            Button button = Find<Button>(b => b.Content as string == content);
-            Assert.True(button.IsEffectivelyEnabled);
-            button.Command.Execute(button.CommandParameter);
-        }
+        protected void Click(string content) => WindowTestKit.Click(Host, content);
 
         protected void Check(params string[] ids)
         {
@@ -81,12 +73,7 @@ namespace NewUI.Tests
                 item.IsChecked = true;
         }
 
-        protected static async Task Until(Func<bool> done)
-        {
-            for (int i = 0; i < 300 && !done(); i++)
-                await Task.Delay(100);
-            Assert.True(done());
-        }
+        protected static Task Until(Func<bool> done) => WindowTestKit.Until(done, 30000);
 
         /// <summary>
         /// Waits for the editor's closing dialog, then returns the stored event from the data file.

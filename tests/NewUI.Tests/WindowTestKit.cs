@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Avalonia.Controls;
 using Avalonia.VisualTree;
@@ -30,18 +29,9 @@ namespace NewUI.Tests
     public static class WindowTestKit
     {
         /// <summary>
-        /// Base's folders must exist before the App reads its settings, as Program.Main makes sure
-        /// (TestApp only sets HOME). Base's folders follow the HOME seen here.
+        /// The HOME TestApp set up, under which Base's folders lie.
         /// </summary>
-        [ModuleInitializer]
-        internal static void CreateFolders()
-        {
-            if (Environment.GetEnvironmentVariable("HOME")?.Contains("bece-newui-tests-") != true) TestApp.Init();
-            TestHome = Environment.GetEnvironmentVariable("HOME");
-            CommonBase.CheckRequiredDirectoriesExist();
-        }
-
-        public static string TestHome { get; private set; }
+        public static readonly string TestHome = Environment.GetEnvironmentVariable("HOME");
 
         public static readonly string OpenedLinks = Path.Combine(Path.GetTempPath(), $"bece-links-{Guid.NewGuid():N}.txt");
 
@@ -111,10 +101,13 @@ namespace NewUI.Tests
             ((DialogViewModel)owner.OwnedWindows.OfType<Dialog>().First(d => ((DialogViewModel)d.DataContext).Message.Contains(text)).DataContext).Button1Click();
         }
 
+        /// <summary>
+        /// Runs a view button's command, as a click does.
+        /// </summary>
         public static void Click(Window window, string content)
         {
             var button = window.GetVisualDescendants().OfType<Button>().First(b => b.IsEffectivelyVisible && (b.Content as string) == content);
-            Assert.True(button.Command.CanExecute(button.CommandParameter));
+            Assert.True(button.IsEffectivelyEnabled && button.Command.CanExecute(button.CommandParameter));
             button.Command.Execute(button.CommandParameter);
         }
     }
