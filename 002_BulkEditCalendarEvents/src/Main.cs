@@ -230,7 +230,7 @@ namespace Bulk_Edit_Calendar_Events
                         if (!hasCustomColor && !richTextBoxLog.Text.Contains(line))
                         {
                             AppendTextToLogBoxWithColor(timestamp, Color.LightBlue);
-                            AppendTextToLogBoxWithColor(line.Replace(timestamp, ""), richTextBoxLog.ForeColor);
+                            AppendTextToLogBoxWithColor(line.Substring(timestamp.Length), richTextBoxLog.ForeColor);
                             richTextBoxLog.AppendText(Environment.NewLine);
                         }
                     }

@@ -319,7 +319,7 @@ namespace Bulk_Edit_Calendar_Events_WPF
                 if (!lineHasMatchingTuple && !logBox.Text.Contains(line))
                 {
                     AppendTextWithColor(dateTime, ExtensionMethods.Convert(System.Drawing.Color.LightBlue));
-                    AppendTextWithColor(line.Replace(dateTime, ""), ExtensionMethods.Convert(System.Drawing.Color.White));
+                    AppendTextWithColor(line.Substring(dateTime.Length), ExtensionMethods.Convert(System.Drawing.Color.White));
                     logBox.AppendText(Environment.NewLine);
                 }
             }
