@@ -198,6 +198,8 @@ namespace Bulk_Edit_Calendar_Events_WPF
         {
             var modal = Base.Settings.Instance.ModalEditor;
 
+            modal.UseModalEditor = editorTabVM.RememberSettings;
+
             modal.TitleCheckbox = editorTabVM.UseTitleEditor;
             modal.Title = editorTabVM.Title;
             modal.TitleEditMethod = editorTabVM.TitleAppendReplace;

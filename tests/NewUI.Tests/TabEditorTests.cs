@@ -44,7 +44,8 @@ namespace NewUI.Tests
             Assert.Equal("Room 9", (string)Stored("projectreview1215")["location"]);
             Assert.StartsWith("Review the Q1 milestones", (string)Stored("projectreview1215")["description"]);
 
-            Assert.True(Editor.IsUndoButtonEnabled);
+            // The edit runs off the UI thread, so the button follows IsUndoButtonEnabled a moment later.
+            await Until(() => Find<Button>(b => (b.Content as string) == "Undo last edit").IsEffectivelyEnabled);
             Click("Undo last edit");
             await Until(() => Dialogs.Messages.Any(m => m.EndsWith("changes undone")));
             Assert.Equal("Project review", (string)Stored("projectreview1215")["summary"]);
@@ -138,13 +139,17 @@ namespace NewUI.Tests
             Assert.Equal("Dentist (stale copy)", (string)Stored("dentist1210")["summary"]);
             Assert.Equal("Changed elsewhere", (string)Stored("dentist1210")["location"]);
 
-            // Remembered values come back on reset.
+            // With the box ticked, the values come back on reset, and the ticked box and the values
+            // come back after closing and starting again.
             Editor.RememberSettings = true;
-            Editor.SaveModal();
+            Main.WindowClosing();
             Editor.Title = "other";
             Click("Reset");
             Assert.Equal("Dentist (stale copy)", Editor.Title);
-            Editor.RememberSettings = false;
+            var restarted = new BECEViewModel { TakeScreenshot = () => null, SetCursor = c => { } };
+            await restarted.GetCalendars();
+            Assert.True(restarted.EditorTabVM.RememberSettings);
+            Assert.Equal("Dentist (stale copy)", restarted.EditorTabVM.Title);
         }
 
         [AvaloniaFact]

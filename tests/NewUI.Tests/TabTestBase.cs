@@ -54,6 +54,8 @@ namespace NewUI.Tests
             Assert.True(await GCalAPIHelper.Instance.AuthAsync(CommonBase.CredentialsDirectory));
             Host = new Window { Width = 900, Height = 700, Content = tab };
             CommonBase.DialogManager = Dialogs = new AutoDialogs(Host);
+            // A test may leave the editor's remembered values switched on.
+            Settings.Instance.ModalEditor.UseModalEditor = false;
             Main = new BECEViewModel { TakeScreenshot = () => null, SetCursor = c => { } };
             tab.DataContext = tabViewModel(Main);
             Host.Show();
