@@ -16,8 +16,10 @@ export DISPLAY=":${DISPLAY_NUMBER:-77}" BECE_SERVICES_URL="http://127.0.0.1:$POR
 until curl -sf "$BECE_SERVICES_URL/" >/dev/null; do sleep 0.2; done
 if [ "${1:-newui}" = classic ]; then
     mono "002_BulkEditCalendarEvents/bin/Debug/net48/Bulk Edit Calendar Events.exe"
-    # On a fresh profile the classic program hands over to the new UI and ends: wait for that.
-    while pgrep -f "Bulk Edit Calendar Events_WPF" >/dev/null; do sleep 1; done
 else
-    dotnet "003_BulkEditCalendarEventsWPF/bin/Debug/net10.0/Bulk Edit Calendar Events_WPF.dll"
+    # Its own executable, which it starts again to restart after "Disconnect Google account".
+    "003_BulkEditCalendarEventsWPF/bin/Debug/net10.0/Bulk Edit Calendar Events_WPF"
 fi
+# On a fresh profile the classic program hands over to the new UI and ends, and the new UI ends when it
+# restarts itself: wait for the new UI that goes on.
+while pgrep -f "Bulk Edit Calendar Events_WPF" >/dev/null; do sleep 1; done
