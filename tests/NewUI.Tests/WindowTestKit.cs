@@ -52,8 +52,6 @@ namespace NewUI.Tests
         {
             CommonBase.DialogManager = new DialogManager(null);
             Settings.Instance.ShowDonationWindow = false;
-            // A test may leave the editor's remembered values switched on.
-            Settings.Instance.ModalEditor.UseModalEditor = false;
             if (signedIn)
             {
                 await GoogleSignIn.AuthorizeAsync("user", CommonBase.CredentialsDirectory);
