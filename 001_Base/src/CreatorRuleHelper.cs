@@ -109,9 +109,9 @@ namespace Base
                 }
             }
 
-            //Create dates
-            if (Regex.Match(rulePhrase, daysOfWeek).Success && !rulePhrase.Contains("month"))
-                result = CreateDatesForDaysOfWeek(rulePhrase, pattern);
+            //Create dates ("month" holds "mon", so it is left out when looking for a weekday)
+            if (Regex.Match(rulePhrase.Replace("month", ""), daysOfWeek).Success)
+                result = CreateDatesForDaysOfWeek(rulePhrase.Replace("month", ""), pattern);
             else if (Regex.Match(rulePhrase, daysOfMonth).Success)
                 result = CreateDatesForDaysOfMonth(rulePhrase, pattern);
             else if (Regex.Match(rulePhrase, @"\d+min").Success)

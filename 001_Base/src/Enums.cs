@@ -52,7 +52,7 @@ namespace Base
                 if (field.Name == enumValue.ToString())
                 {
                     var displayAttribute = Attribute.GetCustomAttribute(field, typeof(DisplayAttribute)) as DisplayAttribute;
-                    if (displayAttribute != null)
+                    if (displayAttribute?.Name != null)
                     {
                         return displayAttribute.Name;
                     }

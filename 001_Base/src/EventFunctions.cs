@@ -792,6 +792,7 @@ namespace Base
             if (isAllDay)
             {
                 undoInstructions.MethodName = nameof(ChangeDurationToAllDay);
+                undoInstructions.MethodParameters.Add(sourceCalendar);          // src calendar
             }
             else
             {

@@ -158,7 +158,7 @@ namespace Base
 
 			string settingsPath = Path.Combine(crashPath, "Settings.xml");
 
-			File.Copy(Path.Combine(CommonBase.UserSettings, "Settings.xml"), settingsPath);
+			File.Copy(Path.Combine(CommonBase.UserSettings, "Settings.xml"), settingsPath, true);
 
 			return crashPath;
 		}

@@ -102,9 +102,9 @@ namespace Base
 		public static DateTime AddAmount(this DateTime dateTime, TimeType timeType, double amount, bool byBusinessDays = false)
 		{
 			// && binds tighter than ||, so Days counts here only when byBusinessDays is set. These
-			// units are added whole, so a positive fractional part throws rather than being
-			// dropped by the int cast.
-			if (amount % 1 > 0
+			// units are added whole, so a fractional part (of either sign) throws rather than
+			// being dropped by the int cast.
+			if (amount % 1 != 0
 			 && (timeType == TimeType.Years
 			  || timeType == TimeType.Months
 			  || timeType == TimeType.Days && byBusinessDays))

@@ -183,11 +183,12 @@ namespace Base
 				copySync = fileLocks.GetOrAdd(copyPath, copySync);
 			}
 
-			// Both paths are locked so neither file changes during the copy; when the two paths
-			// are equal, the lock is simply reentered. Without overwrite, an existing target
-			// throws.
-			lock (sync)
-			lock (copySync)
+			// Both paths are locked so neither file changes during the copy, always in the same
+			// (ordinal) order so that two copies in opposite directions cannot wait on each other;
+			// when the two paths are equal, the lock is simply reentered. Without overwrite, an
+			// existing target throws.
+			lock (string.CompareOrdinal(filePath, copyPath) < 0 ? sync : copySync)
+			lock (string.CompareOrdinal(filePath, copyPath) < 0 ? copySync : sync)
 			{
 				Logger.LogDebug("Copying " + filePath, callerMethodName: nameof(CopyFile), formatProvider: true);
 
@@ -263,8 +264,10 @@ namespace Base
 		{
 			if (RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
 			{
-				// Every invalid character becomes one '_', so the file name "a?b*" gives "a_b_".
-				return string.Join("_", filePath.Split(Path.GetInvalidFileNameChars()));
+				// Every invalid character of the file name becomes one '_', so the file name "a?b*"
+				// gives "a_b_"; the folders before it are kept.
+				int nameStart = filePath.LastIndexOfAny(new[] { '\\', '/' }) + 1;
+				return filePath.Substring(0, nameStart) + string.Join("_", filePath.Substring(nameStart).Split(Path.GetInvalidFileNameChars()));
 			}
 
 			// '/' is kept on other platforms so the directory separators survive.

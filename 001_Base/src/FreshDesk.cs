@@ -57,43 +57,43 @@ namespace Base
 			authInfo = Convert.ToBase64String(Encoding.UTF8.GetBytes(authInfo));
 			request.Headers[HttpRequestHeader.Authorization] = "Basic " + authInfo;
 
-			using (var requestStream = request.GetRequestStream())
-			{
-				foreach (string key in data.Keys)
-				{
-					byte[] formItemBytes = Encoding.UTF8.GetBytes("--" + formDataBoundary + "\r\n" + "Content-Disposition: form-data; name=\"" + key + "\"\r\n\r\n" + data[key] + "\r\n");
-					requestStream.Write(formItemBytes, 0, formItemBytes.Length);
-				}
-
-				if (attachments != null)
-				{
-					foreach (string attachment in attachments)
-					{
-						var fileInfo = new FileInfo(attachment);
-						// The MIME type comes from the file extension alone, and the first match
-						// is used.
-						string mimeType = MimeTypeMap.List.MimeTypeMap.GetMimeType(fileInfo.Extension).First();
-
-						byte[] formItemBytes = Encoding.UTF8.GetBytes("--" + formDataBoundary + "\r\n" + "Content-Disposition: form-data; name=\"attachments[]\"; filename=\"" + fileInfo.Name + "\"\r\n" + "Content-Type: " + mimeType + "\r\n\r\n");
-						// Each attachment is read whole into memory and framed by the boundary,
-						// its headers, a blank line and a trailing CRLF.
-						byte[] attachmentBytes = FileUtils.ReadBytes(attachment);
-						formItemBytes = formItemBytes.Concat(attachmentBytes).Concat(Encoding.UTF8.GetBytes("\r\n")).ToArray();
-
-						requestStream.Write(formItemBytes, 0, formItemBytes.Length);
-					}
-				}
-
-				// The closing boundary ends with "--"; without it the server cannot tell where the
-				// form ends.
-				byte[] closingData = Encoding.UTF8.GetBytes("--" + formDataBoundary + "--");
-				requestStream.Write(closingData, 0, closingData.Length);
-			}
-
-			// Only the response is guarded: errors while writing the request body propagate to the
-			// caller, and only WebException is caught here.
+			// The request and the response are guarded, so a server that cannot be reached gives
+			// null; only WebException is caught here.
 			try
 			{
+				using (var requestStream = request.GetRequestStream())
+				{
+					foreach (string key in data.Keys)
+					{
+						byte[] formItemBytes = Encoding.UTF8.GetBytes("--" + formDataBoundary + "\r\n" + "Content-Disposition: form-data; name=\"" + key + "\"\r\n\r\n" + data[key] + "\r\n");
+						requestStream.Write(formItemBytes, 0, formItemBytes.Length);
+					}
+
+					if (attachments != null)
+					{
+						foreach (string attachment in attachments)
+						{
+							var fileInfo = new FileInfo(attachment);
+							// The MIME type comes from the file extension alone, and the first match
+							// is used.
+							string mimeType = MimeTypeMap.List.MimeTypeMap.GetMimeType(fileInfo.Extension).First();
+
+							byte[] formItemBytes = Encoding.UTF8.GetBytes("--" + formDataBoundary + "\r\n" + "Content-Disposition: form-data; name=\"attachments[]\"; filename=\"" + fileInfo.Name + "\"\r\n" + "Content-Type: " + mimeType + "\r\n\r\n");
+							// Each attachment is read whole into memory and framed by the boundary,
+							// its headers, a blank line and a trailing CRLF.
+							byte[] attachmentBytes = FileUtils.ReadBytes(attachment);
+							formItemBytes = formItemBytes.Concat(attachmentBytes).Concat(Encoding.UTF8.GetBytes("\r\n")).ToArray();
+
+							requestStream.Write(formItemBytes, 0, formItemBytes.Length);
+						}
+					}
+
+					// The closing boundary ends with "--"; without it the server cannot tell where the
+					// form ends.
+					byte[] closingData = Encoding.UTF8.GetBytes("--" + formDataBoundary + "--");
+					requestStream.Write(closingData, 0, closingData.Length);
+				}
+
 				using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
 				{
 					using (var stream = response.GetResponseStream())

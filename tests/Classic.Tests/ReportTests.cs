@@ -43,6 +43,14 @@ namespace Classic.Tests
 			Fill(feature, "ada@example.com");
 			Click(feature, "ButtonSubmit_Click");
 
+			// A server that cannot be reached files nothing, and the form still closes.
+			Environment.SetEnvironmentVariable(ServiceAddress.EnvironmentVariable, "http://127.0.0.1:1");
+			var unsent = new SubmitReport(BugOrFeature.Bug, "Offline", folder);
+			Fill(unsent, "ada@example.com");
+			Click(unsent, "ButtonSubmit_Click");
+			Assert.Equal(DialogResult.OK, unsent.DialogResult);
+			Environment.SetEnvironmentVariable(ServiceAddress.EnvironmentVariable, Server.BaseUrl);
+
 			var tickets = Tickets;
 			Assert.Equal("Bug Report by Ada", (string)tickets[0]["subject"]);
 			Assert.Contains("Exception message: boom<br>", (string)tickets[0]["description"]);
