@@ -37,7 +37,7 @@ namespace Bulk_Edit_Calendar_Events
 
                 // If the box is inside this panel, re-enable its containers up to here so it stays
                 // clickable.
-                Control ctrl = boundCheckBox.Parent;
+                Control ctrl = this.Contains(boundCheckBox) ? boundCheckBox.Parent : null;
                 while (ctrl != null && ctrl != this)
                 {
                     ctrl.Enabled = true;
@@ -52,9 +52,10 @@ namespace Bulk_Edit_Calendar_Events
             
             control.Enabled = enabled;
 
-            // AllControls also reaches a combo panel's hidden sections. A nested check-box panel's
-            // children are left to its own box.
-            if (control is ComboBoxControlledPanel c)
+            // AllControls also reaches a combo panel's hidden sections; until its first selection
+            // change it is null and every section is still among its Controls. A nested
+            // check-box panel's children are left to its own box.
+            if (control is ComboBoxControlledPanel c && c.AllControls != null)
                 foreach (var comboControl in c.AllControls)
                     SetControlEnabled(comboControl, enabled);
             else if (control.Controls.Count > 0 && !(control is CheckBoxControlledPanel))

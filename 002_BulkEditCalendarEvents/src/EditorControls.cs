@@ -201,8 +201,10 @@ namespace Bulk_Edit_Calendar_Events
                 var n = ((ComboBox) sender).Items[e.Index] as EventColor;
                 var colorHex = n.Hex;
                 var color = ColorTranslator.FromHtml(colorHex);
-                var b = new SolidBrush(color);
-                graphics.FillRectangle(b, rectangle.X, rectangle.Y, rectangle.Width, rectangle.Height);
+                using (var b = new SolidBrush(color))
+                {
+                    graphics.FillRectangle(b, rectangle.X, rectangle.Y, rectangle.Width, rectangle.Height);
+                }
             }
 
             if (e.Index == 0)

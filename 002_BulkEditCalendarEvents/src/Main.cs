@@ -448,6 +448,7 @@ namespace Bulk_Edit_Calendar_Events
             // or false, and the Updating setting is false. A missing key counts as an update.
             if (key != null && (key.GetValue("Updating") == null || !Convert.ToBoolean(key.GetValue("Updating"))) && !Settings.Instance.Updating)
             {
+                key.Close();
                 return;
             }
 
@@ -473,6 +474,7 @@ namespace Bulk_Edit_Calendar_Events
             // The key and the flag are both cleared so that the cleanup runs once per update.
             if (key != null)
             {
+                key.Close();
                 Registry.CurrentUser.DeleteSubKey("Bulk Edit Calendar Events");
             }
 
@@ -879,12 +881,11 @@ namespace Bulk_Edit_Calendar_Events
 
                 string selectedId = selectedEvent.Id;
 
-                // In filtered mode the box shows filteredEvents in its own order, so the index in
-                // filteredEvents is the row index. Unchecking a row removes the event from both
-                // the list and the box.
+                // The box may be sorted, so the event's row is looked up in the box itself.
+                // Unchecking a row in filtered mode removes the event from both the list and the box.
                 if (showOnlyFilteredEvents)
                 {
-                    if (!checkedListBoxEvents.GetItemChecked(filteredEvents.IndexOf(selectedEvent)))
+                    if (!checkedListBoxEvents.GetItemChecked(checkedListBoxEvents.Items.IndexOf(selectedEvent)))
                     {
                         filteredEvents.Remove(selectedEvent);
                         checkedListBoxEvents.Items.Remove(selectedEvent);
@@ -892,8 +893,7 @@ namespace Bulk_Edit_Calendar_Events
                 }
                 else
                 {
-                    // In the full view, the row index is taken to be the index in foundEvents.
-                    if (checkedListBoxEvents.GetItemChecked(foundEvents.IndexOf(selectedEvent)))
+                    if (checkedListBoxEvents.GetItemChecked(checkedListBoxEvents.Items.IndexOf(selectedEvent)))
                     {
                         // The check by Id keeps an event from being added twice, for example after
                         // a shift-range has already added it.
@@ -948,9 +948,7 @@ namespace Bulk_Edit_Calendar_Events
                             if (!checkedListBoxEvents.GetItemChecked(j))
                             {
                                 checkedListBoxEvents.SetItemChecked(j, true);
-                                // List position j is used as an index into foundEvents. This
-                                // matches only while the box shows foundEvents in its own order.
-                                filteredEvents.Add(foundEvents[j] as Google.Apis.Calendar.v3.Data.Event);
+                                filteredEvents.Add(checkedListBoxEvents.Items[j] as Google.Apis.Calendar.v3.Data.Event);
                             }
                         }
                     }
@@ -961,7 +959,7 @@ namespace Bulk_Edit_Calendar_Events
                             if (!checkedListBoxEvents.GetItemChecked(j))
                             {
                                 checkedListBoxEvents.SetItemChecked(j, true);
-                                filteredEvents.Add(foundEvents[j] as Google.Apis.Calendar.v3.Data.Event);
+                                filteredEvents.Add(checkedListBoxEvents.Items[j] as Google.Apis.Calendar.v3.Data.Event);
                             }
                         }
                     }
@@ -1425,7 +1423,7 @@ namespace Bulk_Edit_Calendar_Events
         {
             CommonBase.FilterScreenshot = Screenshot.TakeScreenshot(this);
             // Deselecting first makes the filter result replace the previous selection. It also
-            // shows the full list, so row i is foundEvents[i] in the loop below.
+            // shows the full list, so the loop below tests every found event, row by row.
             pictureBoxDeselect_Click(null, null);
             string title = textBoxTitleFilter.Text;
             string desc = textBoxDescriptionFilter.Text;
@@ -1522,7 +1520,7 @@ namespace Bulk_Edit_Calendar_Events
                 #endregion
 
                 checkedListBoxEvents.SetItemChecked(i, true);
-                filteredEvents.Add(foundEvents[i]);
+                filteredEvents.Add(currentEvent);
             }
             checkedListBox1_SelectedIndexChanged(null, null);
             CommonBase.FilterScreenshot = Screenshot.TakeScreenshot(this);
@@ -2320,9 +2318,9 @@ namespace Bulk_Edit_Calendar_Events
             if (!firstEvent.IsAllDay())
             {
                 displayInfo += string.Format("\nDuration: {0} min", firstEvent.Duration().TotalMinutes);
-                // The value must not exceed the control Maximum of 10080 minutes, or setting it
-                // throws.
-                numericUpDownCreatorDuration.Value = Convert.ToDecimal(firstEvent.Duration().TotalMinutes);
+                // A duration over the control Maximum of 10080 minutes (one week) is capped there,
+                // since setting a larger value throws.
+                numericUpDownCreatorDuration.Value = Math.Min(Convert.ToDecimal(firstEvent.Duration().TotalMinutes), numericUpDownCreatorDuration.Maximum);
                 checkBoxCreatorAllDay.Checked = false;
                 // The handler is called directly because assigning the same Checked value does not
                 // raise CheckStateChanged, and the duration box must still follow the all-day

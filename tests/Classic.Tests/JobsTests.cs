@@ -72,7 +72,7 @@ namespace Classic.Tests
 		}
 
 		[Fact]
-		public void EventList_SelectAllNone_CheckedOnly_Tooltip()
+		public void EventList_SelectAllNone_CheckedOnly_SortedRows_Tooltip()
 		{
 			Connect();
 			Click(Main, "pictureBoxSelectAll_Click");
@@ -86,6 +86,18 @@ namespace Classic.Tests
 			Assert.Equal(new[] { "Dentist appointment" }, Listed);
 			Click(Main, "pictureBoxFilteredVisbility_Click");
 			Assert.Equal(11, Listed.Count);
+
+			// Rows sorted by title, as the sort menu leaves them: a filter and a click select the row's own event.
+			var rows = EventList.Items.Cast<Event>().OrderBy(ev => ev.Summary).ToArray();
+			EventList.Items.Clear();
+			EventList.Items.AddRange(rows);
+			Filter("dentist");
+			int office = Listed.IndexOf("Office closed");
+			EventList.SetItemChecked(office, true);
+			EventList.SelectedIndex = office;
+			Click(Main, "pictureBoxFilteredVisbility_Click");
+			Assert.Equal(new[] { "Dentist appointment", "Office closed" }, Listed);
+			Click(Main, "pictureBoxFilteredVisbility_Click");
 
 			Settings.Instance.ToolTipVariables = new[] { "Location", "Title" }.ToList();
 			var row = EventList.GetItemRectangle(1);
