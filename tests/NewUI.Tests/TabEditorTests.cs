@@ -173,6 +173,20 @@ namespace NewUI.Tests
             Assert.Equal(RepeatMethod.Weekly, Editor.RecurrenceEditorViewModel.RepeatMethod);
             Assert.True(Editor.RecurrenceEditorViewModel.EventWeekdays);
             Assert.Equal(1, Editor.RecurrenceEditorViewModel.RecurrenceEndCount);
+
+            // A monthly rule on the same weekday comes back the same way.
+            opening = Editor.OpenRecurrenceEditor();
+            recurrence = (RecurrenceEditorViewModel)Assert.Single(Host.OwnedWindows).DataContext;
+            recurrence.RepeatMethod = RepeatMethod.Monthly;
+            recurrence.MonthRepeat = MonthRepeat.Week;
+            recurrence.Ok();
+            await opening;
+            Editor.RememberSettings = true;
+            Editor.SaveModal();
+            Click("Reset");
+            Editor.RememberSettings = false;
+            Assert.Equal(RepeatMethod.Monthly, Editor.RecurrenceEditorViewModel.RepeatMethod);
+            Assert.Equal(MonthRepeat.Week, Editor.RecurrenceEditorViewModel.MonthRepeat);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Avalonia.Headless.XUnit;
@@ -53,6 +54,14 @@ namespace NewUI.Tests
             Assert.Contains("Title: Team standup", Main.EventCheckItems[0].ToolTip);
             Main.DeselectAllEvents();
             Assert.Empty(Main.FilteredEvents);
+
+            // A sign-in that fails during a search is reported and leaves no events.
+            CommonBase.OpenSubmitReportDialog = null;
+            await Assert.ThrowsAsync<AuthorizationFailedException>(() => GCalAPIHelper.Instance.AuthAsync(Path.Combine(Server.DataFile, "Credentials")));
+            await search.GetEvents(false);
+            Assert.Empty(Main.FoundEvents);
+            Assert.StartsWith("Error authorizing with Google", Dialogs.Messages.Last());
+            Assert.True(await GCalAPIHelper.Instance.AuthAsync(CommonBase.CredentialsDirectory));
         }
     }
 }

@@ -342,7 +342,8 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
                 {
                     // EventDates is copied with ToList on the UI thread before Task.Run, so the
                     // worker never enumerates the observable collection while the user edits it.
-                    await Task.Run(() => eventCreatorHelper.CreateEvents(EventDates.ToList()));
+                    List<Occurrence> dates = EventDates.ToList();
+                    await Task.Run(() => eventCreatorHelper.CreateEvents(dates));
                 }
             }
         }
@@ -353,7 +354,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
             EventLocation = "";
             EventDescription = "";
 
-            EventDuration = 0;
+            EventDuration = 60;
             IsAllDayEvent = false;
             EventDates.Clear();
 

@@ -180,7 +180,8 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
                     DateTime? startDate = StartDateSearch.Value.Date;
                     DateTime? endDate = EndDateSearch.Value.Date + new TimeSpan(23, 59, 59);
 
-                    Events events = null;
+                    // After an authorization failure, events stays empty and the rest still runs.
+                    Events events = new Events { Items = new List<Event>() };
 
                     try
                     {
