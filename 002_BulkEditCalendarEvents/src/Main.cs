@@ -2192,7 +2192,7 @@ namespace Bulk_Edit_Calendar_Events
             textBoxCreateTitle.Text = "";
             textBoxCreateLocation.Text = "";
             richTextBoxCreateDescription.Text = "";
-            numericUpDownCreatorDuration.Value = decimal.Zero;
+            numericUpDownCreatorDuration.Value = 60;
             checkBoxCreatorAllDay.Checked = false;
 
             dateTimePickerCreateDate.Value = DateTime.Now;
