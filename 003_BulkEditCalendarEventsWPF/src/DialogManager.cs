@@ -91,8 +91,14 @@ namespace Bulk_Edit_Calendar_Events_WPF
 				// the same drain, which shows them one at a time, each awaited before the next.
 				if (queuedDialogs.Count == 1)
 				{
-					parentAssigned += async () =>
+					Action drain = null;
+					parentAssigned += drain = async () =>
 					{
+						// With no window a dialog would only be queued again, so the drain waits for
+						// one, and then runs once.
+						if (Parent == null)
+							return;
+						parentAssigned -= drain;
 						while (queuedDialogs.Count > 0)
 						{
 							var success = await ShowDialog(queuedDialogs.Dequeue());

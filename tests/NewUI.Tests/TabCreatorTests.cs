@@ -2,8 +2,12 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using Avalonia.Controls;
 using Avalonia.Headless.XUnit;
+using Avalonia.Input;
+using Avalonia.Interactivity;
 using Base;
+using Bulk_Edit_Calendar_Events_WPF.Controls;
 using Bulk_Edit_Calendar_Events_WPF.Tabs;
 using Bulk_Edit_Calendar_Events_WPF.ViewModels;
 using Bulk_Edit_Calendar_Events_WPF.Windows;
@@ -29,6 +33,14 @@ namespace NewUI.Tests
 
             creator.EventTitle = "Review {i}";
             creator.SingleEventDate = new DateTime(2027, 2, 1, 10, 0, 0);
+            // A wrong date typed into the picker is marked until a right one is typed.
+            var dateBox = Find<DateTimePicker>().FindControl<TextBox>("textBox");
+            foreach (var (text, wrong) in new[] { ("soon", true), (creator.SingleEventDate.ToString(), false) })
+            {
+                dateBox.Text = text;
+                dateBox.RaiseEvent(new RoutedEventArgs(InputElement.LostFocusEvent));
+                Assert.Equal(wrong, DataValidationErrors.GetHasErrors(dateBox));
+            }
             Click("Add date");
             creator.Rule = "every monday";
             creator.RuleQuantity = 2;

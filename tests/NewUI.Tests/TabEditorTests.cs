@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Avalonia.Controls;
 using Avalonia.Headless.XUnit;
 using Base;
+using Bulk_Edit_Calendar_Events_WPF.Converters;
 using Bulk_Edit_Calendar_Events_WPF.Tabs;
 using Bulk_Edit_Calendar_Events_WPF.ViewModels;
 using Bulk_Edit_Calendar_Events_WPF.Windows;
@@ -31,6 +32,8 @@ namespace NewUI.Tests
             Editor.UseTitleEditor = true;
             Find<ComboBox>().SelectedIndex = 1;
             Assert.Equal(AppendReplace.AppendTo, Editor.TitleAppendReplace);
+            // A nullable enum lists the same members as the enum.
+            Assert.Equal(Find<ComboBox>().ItemCount, ((Array)new EnumerationExtension(typeof(AppendReplace?)).ProvideValue(null)).Length);
             Editor.TitleAppendMethod = BeginningEnd.End;
             Editor.Title = " !";
             Editor.UseLocationEditor = true;

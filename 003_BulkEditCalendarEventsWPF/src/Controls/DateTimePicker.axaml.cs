@@ -170,6 +170,8 @@ namespace Bulk_Edit_Calendar_Events_WPF.Controls
         {
             // Uses current-culture short formats, so the text never shows seconds.
             TextBoxText = Value.ToShortDateString() + " " + Value.ToShortTimeString();
+            // The box now holds a valid value, so an error left by TextBox_LostFocus goes.
+            DataValidationErrors.ClearErrors(this.FindControl<TextBox>("textBox"));
         }
 
         public void FirePropertyChanged([CallerMemberName] string aPropertyName = null)

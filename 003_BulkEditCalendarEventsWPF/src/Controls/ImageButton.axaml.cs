@@ -36,10 +36,13 @@ public class ImageButton : Button
 		else
 		{
 			SetImageFromTheme(Base.Settings.Instance.ApplicationTheme);
-            ThemeManager.OnThemeUpdated += () =>
+            Action themeUpdated = () =>
             {
                 SetImageFromTheme(Base.Settings.Instance.ApplicationTheme);
             };
+            // Followed only while shown, so the static event does not keep a closed window's buttons.
+            AttachedToVisualTree += (sender, args) => { ThemeManager.OnThemeUpdated += themeUpdated; themeUpdated(); };
+            DetachedFromVisualTree += (sender, args) => ThemeManager.OnThemeUpdated -= themeUpdated;
         }
 	}
 

@@ -21,7 +21,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.Controls
             this.FindControl<StackPanel>("panel").DataContext = this;
 
             // Show the first option whenever the list is replaced
-            OptionsProperty.Changed.Subscribe(args =>
+            this.GetObservable(OptionsProperty).Subscribe(options =>
             {
                 // A null or empty list leaves the label showing its previous text.
                 if (Options != null && Options.Any())
@@ -68,7 +68,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.Controls
         }
 
         /// <summary>
-        /// A styled property, so its Changed observable drives the label update in the constructor.
+        /// A styled property, so its observable drives the label update in the constructor.
         /// </summary>
         public static readonly StyledProperty<ObservableCollection<string>> OptionsProperty =
             AvaloniaProperty.Register<SplitButton, ObservableCollection<string>>(nameof(Options));

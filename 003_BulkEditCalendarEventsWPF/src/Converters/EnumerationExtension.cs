@@ -37,7 +37,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.Converters
                 if (underlyingType.IsEnum == false)
                     throw new ArgumentException("Type must be an Enum.");
 
-                this.enumType = value;
+                this.enumType = underlyingType;
             }
         }
 

@@ -55,6 +55,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.Windows
         public static void CloseLoadingScreen()
         {
             loading?.Close();
+            loading = null;
         }
     }
 }
