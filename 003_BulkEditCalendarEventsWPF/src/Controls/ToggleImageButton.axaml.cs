@@ -24,7 +24,10 @@ public class ToggleImageButton : ToggleButton
 		else
 		{
 			SetImageFromTheme(Base.Settings.Instance.ApplicationTheme);
-			ThemeManager.OnThemeUpdated += () => SetImageFromTheme(Base.Settings.Instance.ApplicationTheme);
+			Action themeUpdated = () => SetImageFromTheme(Base.Settings.Instance.ApplicationTheme);
+			// Followed only while shown, so the static event does not keep a closed window's buttons.
+			AttachedToVisualTree += (sender, args) => { ThemeManager.OnThemeUpdated += themeUpdated; themeUpdated(); };
+			DetachedFromVisualTree += (sender, args) => ThemeManager.OnThemeUpdated -= themeUpdated;
 		}
 	}
 
