@@ -61,6 +61,14 @@ namespace Bulk_Edit_Calendar_Events
 
 		private void WebClient_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
 		{
+			if (e.Error != null)
+			{
+				// The download failed or was cancelled: nothing is started, the error is reported
+				// as any other and the program goes on.
+				ExceptionHandling.DumpException(e.Error);
+				Close();
+				return;
+			}
 			Logger.Log("Successfully downloaded to " + tempFilePath, nameof(Updater), true);
 			Logger.Log("Launching new version...", nameof(Updater), true);
 			try

@@ -65,6 +65,21 @@ namespace NewUI.Tests
             Assert.Contains(vm.EventCheckItems[1].Event.Summary, File.ReadAllText(exported.Last()));
             Assert.NotEmpty(Directory.GetFiles(CommonBase.LogDirectory, "Log (*).log"));
 
+            // Switching calendars with events checked asks first; Yes empties the lists and the new
+            // calendar's access applies, as it does on the next switch.
+            var access = Settings.Instance.MinCalendarAccess;
+            vm.DeselectAllEvents();
+            Settings.Instance.MinCalendarAccess = CalendarAccessRole.Reader;
+            await vm.GetCalendars();
+            vm.EventCheckItems[1].IsChecked = true;
+            vm.SelectedCalendar = vm.Calendars.First(c => c.AccessRole == "reader");
+            await Answer(window, "switch calendars");
+            await Until(() => vm.IsReadOnlyWarningVisible && !vm.EventCheckItems.Any());
+            Assert.False(vm.CreatorTabVM.IsCreatorTabEnabled);
+            vm.SelectedCalendar = vm.Calendars.First(c => c.AccessRole == "owner");
+            Assert.False(vm.IsReadOnlyWarningVisible);
+            Settings.Instance.MinCalendarAccess = access;
+
             // The banner's click runs its action; the links and the help PDF open.
             vm.Annoucement = new AnnouncementArgs { Message = "News", Color = "#3268a8", Url = "http://www.product.example/news" };
             vm.Annoucement.Action += () => Bulk_Edit_Calendar_Events_WPF.Common.OpenURLForAnyPlatform(vm.Annoucement.Url);

@@ -50,6 +50,15 @@ namespace NewUI.Tests
             await Until(() => Dialogs.Messages.Any(m => m.EndsWith("changes undone")));
             Assert.Equal("Project review", (string)Stored("projectreview1215")["summary"]);
             Assert.Equal("Conference room A", (string)Stored("projectreview1215")["location"]);
+
+            // Undo looks the events up in the selected calendar: each one not found there is an
+            // error, and the undo goes on with the next.
+            Check("dentist1210", "projectreview1215");
+            await EditAsync();
+            await Until(() => Find<Button>(b => (b.Content as string) == "Undo last edit").IsEffectivelyEnabled);
+            Main.SelectedCalendar = Main.Calendars.First(c => c.Summary == "Team calendar");
+            Click("Undo last edit");
+            await Until(() => Dialogs.Messages.Any(m => m.StartsWith("Done undoing changes of events (with 2 errors")));
         }
 
         [AvaloniaFact]

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Threading.Tasks;
 using Avalonia;
 using Avalonia.Controls;
@@ -132,6 +133,9 @@ namespace NewUI.Tests
             (vm.CardNumber, vm.ExpirationMonth, vm.ExpirationYear, vm.CVC, vm.PaymentAmount) = ("4242424242424242", "7", "2030", "123", 5);
             Click(donation, "Pay");
             await Answer(donation, "resolve validation errors");
+            vm.ExpirationMonth = "1.";
+            Click(donation, "Pay");
+            await Answer(donation, "resolve validation errors");
             vm.ExpirationMonth = "07";
             Click(donation, "Pay");
             await Task.Delay(300);
@@ -188,6 +192,16 @@ namespace NewUI.Tests
             Assert.EndsWith("Exiting current version...", string.Concat(Directory.GetFiles(logs, "*.log").Select(File.ReadAllText)).TrimEnd());
             Assert.Empty(Directory.GetDirectories(logs, "CRASH FILES*"));
             Assert.Contains("<Updating>true</Updating>", File.ReadAllText(Path.Combine(userSettings, "Settings.xml")));
+
+            // A download that fails (here its file cannot be written) starts nothing: the error is
+            // reported and the program goes on.
+            File.Delete(Path.Combine(temp, "Bulk Edit Calendar Events.dmg"));
+            Directory.CreateDirectory(Path.Combine(temp, "Bulk Edit Calendar Events.dmg"));
+            using var failing = Process.Start(start);
+            SpinWait.SpinUntil(() => failing.HasExited || Directory.GetDirectories(logs, "CRASH FILES*").Any(), 120000);
+            Assert.False(failing.HasExited);
+            failing.Kill(true);
+            Assert.NotEmpty(Directory.GetDirectories(logs, "CRASH FILES*"));
         }
 
         [AvaloniaFact]

@@ -98,18 +98,24 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
                     isCalendarSwitchWarningVisible = true;
 
                     Logger.Log("Attempting to switch calendars while events are selected", "SelectedCalendar", showInLog: true);
-                    // The continuation is not marshalled to the UI thread, so the revert below
-                    // goes through InvokeOnUIThreadAsync.
+                    // The continuation is not marshalled to the UI thread, so the emptying and the
+                    // revert below go through InvokeOnUIThreadAsync.
                     CommonBase.DialogManager.Show("Cannot switch calendars while events are selected", "You have some events selected for editing - are you sure you want to switch calendars?", BECEDialogButtons.YesNo).ContinueWith(t =>
                     {
                         if (t.Result == BECEDialogResult.Yes)
                         {
-                            // On "Yes" the newly chosen calendar stays selected, and every event
-                            // list is emptied so no checked event carries over to it.
-                            FoundEvents.Clear();
-                            FilteredEvents.Clear();
-                            EventCheckItems.Clear();
-                            FirePropertyChanged(nameof(SelectedEventsLabel));
+                            // On "Yes" the newly chosen calendar stays selected, every event list
+                            // is emptied so no checked event carries over to it, and its access
+                            // role applies.
+                            Common.InvokeOnUIThreadAsync(() =>
+                            {
+                                FoundEvents.Clear();
+                                FilteredEvents.Clear();
+                                EventCheckItems.Clear();
+                                FirePropertyChanged(nameof(SelectedEventsLabel));
+                                if (selectedCalendar != null)
+                                    CheckSelectedCalendarAccessRole();
+                            }).Wait();
                         }
                         else
                         {

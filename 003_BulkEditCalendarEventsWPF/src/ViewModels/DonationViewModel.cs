@@ -28,14 +28,14 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
                             return new DataValidationException("Please enter a card number");
                         break;
                     case "ExpirationMonth":
-                        // The value must be exactly two characters that parse as a number: "07"
-                        // passes, "7" fails.
-                        if (string.IsNullOrWhiteSpace(ExpirationMonth) || (!double.TryParse(ExpirationMonth, out double month)) || (ExpirationMonth.Length != 2))
+                        // The value must be exactly two characters that parse as a whole number:
+                        // "07" passes, "7" and "1." fail.
+                        if (string.IsNullOrWhiteSpace(ExpirationMonth) || (!int.TryParse(ExpirationMonth, out int month)) || (ExpirationMonth.Length != 2))
                             return new DataValidationException("Invalid month (must be MM)");
                         break;
                     case "ExpirationYear":
                         // The value must be four characters: "2027" passes, "27" fails.
-                        if (string.IsNullOrWhiteSpace(ExpirationYear) || (!double.TryParse(ExpirationYear, out double year)) || (ExpirationYear.Length != 4))
+                        if (string.IsNullOrWhiteSpace(ExpirationYear) || (!int.TryParse(ExpirationYear, out int year)) || (ExpirationYear.Length != 4))
                             return new DataValidationException("Invalid year (must be yyyy)");
                         break;
                     case "CVC":

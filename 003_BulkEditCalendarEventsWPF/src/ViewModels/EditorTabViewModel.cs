@@ -832,15 +832,18 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
                                 continue;
                             }
 
-                            // The current server copy is fetched rather than the one held from the
-                            // edit. It is looked up in the currently selected calendar by the id
-                            // recorded after copy/move.
-                            Google.Apis.Calendar.v3.Data.Event matchingEvent = GCalAPIHelper.Instance.GetEvent(editToUndo.ResultEventId, ParentViewModel.SelectedCalendar.Id);
-
-                            Logger.Log("Undoing changes for " + matchingEvent?.Id, "UndoEdit");
+                            Google.Apis.Calendar.v3.Data.Event matchingEvent = null;
 
                             try
                             {
+                                // The current server copy is fetched rather than the one held from
+                                // the edit. It is looked up in the currently selected calendar by the
+                                // id recorded after copy/move; one not found there fails like any
+                                // step below.
+                                matchingEvent = GCalAPIHelper.Instance.GetEvent(editToUndo.ResultEventId, ParentViewModel.SelectedCalendar.Id);
+
+                                Logger.Log("Undoing changes for " + matchingEvent?.Id, "UndoEdit");
+
                                 foreach (UndoInstructions undo in undos)
                                 {
                                     undo.UndoEventChange(matchingEvent);
@@ -1198,7 +1201,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
                                 Title = "Some errors encountered",
                                 Message = "Done editing events (with " + (Logger.WarningCount > 0 ? $"{Logger.WarningCount} warnings" : "") + ((Logger.WarningCount > 0 && Logger.ErrorCount > 0) ? " and" : "") + ((Logger.ErrorCount > 0) ? $" {Logger.ErrorCount} errors" : "") + ". See Log for details)",
                                 Button1Text = "OK",
-                                Button2Result = BECEDialogResult.OK
+                                Button1Result = BECEDialogResult.OK
                             };
                             // "Send to Developer" is offered only for errors. Warnings alone get
                             // just the OK button.

@@ -71,6 +71,11 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
             }
         }
 
+        /// <summary>
+        /// Set by the view; closes the window when the download fails.
+        /// </summary>
+        public Action CloseWindow { get; set; }
+
         public void StartDownload()
         {
             Logger.Log("Downloading new version... (" + updateUrl + ")", "StartDownload", true);
@@ -93,6 +98,14 @@ namespace Bulk_Edit_Calendar_Events_WPF.ViewModels
 
         private void WebClient_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                // The download failed or was cancelled: nothing is launched, the error is reported
+                // as any other and the program goes on.
+                CloseWindow?.Invoke();
+                ExceptionHandling.DumpException(e.Error);
+                return;
+            }
             Logger.Log("Successfully downloaded to " + tempFilePath, "Updater", true);
             Logger.Log("Launching new version...", "Updater", true);
             if (System.Runtime.InteropServices.RuntimeInformation.IsOSPlatform(System.Runtime.InteropServices.OSPlatform.Windows))

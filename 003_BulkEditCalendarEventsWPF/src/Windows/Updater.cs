@@ -18,6 +18,7 @@ namespace Bulk_Edit_Calendar_Events_WPF.Windows
         public Updater(UpdaterViewModel updaterViewModel) : this()
         {
             DataContext = updaterViewModel;
+            updaterViewModel.CloseWindow = Close;
             Opened += (sender, args) => updaterViewModel.StartDownload();
         }
 
