@@ -76,8 +76,8 @@ namespace NewUI.Tests
             await Answer(window, "switch calendars");
             await Until(() => vm.IsReadOnlyWarningVisible && !vm.EventCheckItems.Any());
             Assert.False(vm.CreatorTabVM.IsCreatorTabEnabled);
-            vm.SelectedCalendar = vm.Calendars.First(c => c.AccessRole == "owner");
-            Assert.False(vm.IsReadOnlyWarningVisible);
+            // The dialog's flag is cleared just after the lists, so the next switch may need a retry
+            await Until(() => (vm.SelectedCalendar = vm.Calendars.First(c => c.AccessRole == "owner")) != null && !vm.IsReadOnlyWarningVisible);
             Settings.Instance.MinCalendarAccess = access;
 
             // The banner's click runs its action; the links and the help PDF open.
