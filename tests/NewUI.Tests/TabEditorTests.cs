@@ -169,34 +169,30 @@ namespace NewUI.Tests
         {
             await StartAsync(new EditorTab(), m => m.EditorTabVM);
             Editor.UseRecurrenceEditor = true;
-            Task opening = Editor.OpenRecurrenceEditor();
-            var recurrence = (RecurrenceEditorViewModel)Assert.Single(Host.OwnedWindows).DataContext;
-            recurrence.RepeatMethod = RepeatMethod.Weekly;
-            recurrence.EventWeekdays = true;
-            recurrence.Ok();
-            await opening;
 
-            // Reset with remembered values builds the editor from the saved rule, as a restart does.
-            Editor.RememberSettings = true;
-            Editor.SaveModal();
-            Click("Reset");
-            Editor.RememberSettings = false;
+            // Sets a rule in the dialog, then Reset with remembered values builds the editor from
+            // the saved rule, as a restart does.
+            async Task RememberRule(Action<RecurrenceEditorViewModel> set)
+            {
+                Task opening = Editor.OpenRecurrenceEditor();
+                var recurrence = (RecurrenceEditorViewModel)Assert.Single(Host.OwnedWindows).DataContext;
+                set(recurrence);
+                recurrence.Ok();
+                await opening;
+                Editor.RememberSettings = true;
+                Editor.SaveModal();
+                Click("Reset");
+                Editor.RememberSettings = false;
+            }
+
+            await RememberRule(r => { r.RepeatMethod = RepeatMethod.Weekly; r.EventWeekdays = true; });
             Assert.Equal("RRULE:FREQ=WEEKLY;BYDAY={DayOfWeek};", Editor.RecurrenceEditorViewModel.RRULE);
             Assert.Equal(RepeatMethod.Weekly, Editor.RecurrenceEditorViewModel.RepeatMethod);
             Assert.True(Editor.RecurrenceEditorViewModel.EventWeekdays);
             Assert.Equal(1, Editor.RecurrenceEditorViewModel.RecurrenceEndCount);
 
             // A monthly rule on the same weekday comes back the same way.
-            opening = Editor.OpenRecurrenceEditor();
-            recurrence = (RecurrenceEditorViewModel)Assert.Single(Host.OwnedWindows).DataContext;
-            recurrence.RepeatMethod = RepeatMethod.Monthly;
-            recurrence.MonthRepeat = MonthRepeat.Week;
-            recurrence.Ok();
-            await opening;
-            Editor.RememberSettings = true;
-            Editor.SaveModal();
-            Click("Reset");
-            Editor.RememberSettings = false;
+            await RememberRule(r => { r.RepeatMethod = RepeatMethod.Monthly; r.MonthRepeat = MonthRepeat.Week; });
             Assert.Equal(RepeatMethod.Monthly, Editor.RecurrenceEditorViewModel.RepeatMethod);
             Assert.Equal(MonthRepeat.Week, Editor.RecurrenceEditorViewModel.MonthRepeat);
         }
